@@ -198,7 +198,7 @@ public class AudioManager : MonoBehaviour {
                 AmbienceMax = 20f;
                 AmbienceVolumeModifier = 1f;
                 Claire.GetComponent<PanicArea>().Area = 2;
-                Claire.GetComponent<AudioReverbZone>().reverbPreset = AudioReverbPreset.CarpetedHallway;
+                Claire.GetComponent<AudioReverbZone>().reverbPreset = AudioReverbPreset.CarpettedHallway;
                 break;
 
             case level.School:
@@ -261,7 +261,7 @@ public class AudioManager : MonoBehaviour {
             case level.Apartment1:
                 Claire.GetComponent<PanicArea>().Area = 2;
                 Ambience.GetComponent<AudioSource>().clip = Apartment;
-                Claire.GetComponent<AudioReverbZone>().reverbPreset = AudioReverbPreset.CarpetedHallway;
+                Claire.GetComponent<AudioReverbZone>().reverbPreset = AudioReverbPreset.CarpettedHallway;
                 break;
             case level.Apartment2:
                 Ambience.GetComponent<AudioSource>().clip = Apartment;
@@ -306,32 +306,32 @@ public class AudioManager : MonoBehaviour {
             case level.Safe1:
                 Claire.GetComponent<PanicArea>().Area = 0;
                 Ambience.GetComponent<AudioSource>().clip = SafeApartment;
-                Claire.GetComponent<AudioReverbZone>().reverbPreset = AudioReverbPreset.CarpetedHallway;
+                Claire.GetComponent<AudioReverbZone>().reverbPreset = AudioReverbPreset.CarpettedHallway;
                 break;
             case level.Safe2:
                 Claire.GetComponent<PanicArea>().Area = 0;
                 Ambience.GetComponent<AudioSource>().clip = SafeLibrary;
-                Claire.GetComponent<AudioReverbZone>().reverbPreset = AudioReverbPreset.CarpetedHallway;
+                Claire.GetComponent<AudioReverbZone>().reverbPreset = AudioReverbPreset.CarpettedHallway;
                 break;
             case level.GeneralShelter:
                 Claire.GetComponent<PanicArea>().Area = 0;
                 Ambience.GetComponent<AudioSource>().clip = General_Shelter;
-                Claire.GetComponent<AudioReverbZone>().reverbPreset = AudioReverbPreset.CarpetedHallway;
+                Claire.GetComponent<AudioReverbZone>().reverbPreset = AudioReverbPreset.CarpettedHallway;
                 break;
             case level.GeneralAmbience:
                 Claire.GetComponent<PanicArea>().Area = 0;
                 Ambience.GetComponent<AudioSource>().clip = General_Ambience;
-                Claire.GetComponent<AudioReverbZone>().reverbPreset = AudioReverbPreset.CarpetedHallway;
+                Claire.GetComponent<AudioReverbZone>().reverbPreset = AudioReverbPreset.CarpettedHallway;
                 break;
             case level.GeneralLonely:
                 Claire.GetComponent<PanicArea>().Area = 0;
                 Ambience.GetComponent<AudioSource>().clip = General_Lonely;
-                Claire.GetComponent<AudioReverbZone>().reverbPreset = AudioReverbPreset.CarpetedHallway;
+                Claire.GetComponent<AudioReverbZone>().reverbPreset = AudioReverbPreset.CarpettedHallway;
                 break;
             case level.GeneralCalm:
                 Claire.GetComponent<PanicArea>().Area = 0;
                 Ambience.GetComponent<AudioSource>().clip = General_Calm;
-                Claire.GetComponent<AudioReverbZone>().reverbPreset = AudioReverbPreset.CarpetedHallway;
+                Claire.GetComponent<AudioReverbZone>().reverbPreset = AudioReverbPreset.CarpettedHallway;
                 break;
         }
 

@@ -395,7 +395,7 @@ public class ClaireAnim : MonoBehaviour {
 					}
 				}
 			}
-			if (GetComponent<MainCharacter>().graphicType != MainCharacter.GraphicType.Adult)
+			if (GetComponent<MainCharacter>().graphicType != MainCharacter.GraphicType.Hoodie && GetComponent<MainCharacter>().graphicType != MainCharacter.GraphicType.Shirt && GetComponent<MainCharacter>().graphicType != MainCharacter.GraphicType.Gown)
 			{
 				if (GetComponent<MainCharacter>().graphicType == MainCharacter.GraphicType.Young1)
 				{

@@ -841,7 +841,7 @@ public class DoorTeleport : MonoBehaviour {
 				Player.GetComponent<ClaireAnim>().AnimatedObject.renderer.material.mainTexture = Player.GetComponent<ClaireAnim>().side[0];
 			}
 			else {
-				if (Player.GetComponent<MainCharacter>().graphicType == MainCharacter.GraphicType.Old) {
+				if (Player.GetComponent<MainCharacter>().graphicType == MainCharacter.GraphicType.Hoodie || Player.GetComponent<MainCharacter>().graphicType == MainCharacter.GraphicType.Shirt || Player.GetComponent<MainCharacter>().graphicType == MainCharacter.GraphicType.Gown) {
 					if (transform.position.z >= Player.transform.position.z) 
 					{
 						Player.GetComponent<ClaireAnim>().AnimatedObject.renderer.material.mainTexture = Player.GetComponent<ClaireAnim>().back[0];

@@ -1,0 +1,53 @@
+// Stand-in for the Unity engine (UnityEngine): audio sources, clips, the listener and reverb zones.
+// Nothing is heard; a playing source advances its time each frame and stops at the clip's end.
+namespace UnityEngine
+{
+	public class AudioClip : Object
+	{
+		public float length { get; set; } = 1f;
+	}
+
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume = 1f;
+		public float pitch = 1f;
+		public bool loop;
+		public bool mute;
+		public bool playOnAwake = true;
+		public float time;
+		internal bool awokenSource;
+		bool playing;
+
+		public bool isPlaying { get { return playing; } }
+		public void Play() { playing = clip != null; time = 0; }
+		public void Stop() { playing = false; time = 0; }
+		public void Pause() { playing = false; }
+		public void PlayOneShot(AudioClip c) { }
+		public void PlayOneShot(AudioClip c, float volumeScale) { }
+
+		internal void Advance(float dt)
+		{
+			if (!playing || !enabled) return;
+			time += dt * Mathf.Abs(pitch);
+			if (clip == null || time >= clip.length) { if (loop && clip != null) time = 0; else Stop(); }
+		}
+	}
+
+	public class AudioListener : Behaviour
+	{
+		public static float volume { get; set; } = 1f;
+	}
+
+	public enum AudioReverbPreset
+	{
+		Off, Generic, PaddedCell, Room, Bathroom, Livingroom, Stoneroom, Auditorium, Concerthall, Cave, Arena, Hangar,
+		CarpettedHallway, Hallway, StoneCorridor, Alley, Forest, City, Mountains, Quarry, Plain, ParkingLot, SewerPipe,
+		Underwater, Drugged, Dizzy, Psychotic, User
+	}
+
+	public class AudioReverbZone : Behaviour
+	{
+		public AudioReverbPreset reverbPreset = AudioReverbPreset.Generic;
+	}
+}
