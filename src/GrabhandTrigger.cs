@@ -20,7 +20,7 @@ public class GrabhandTrigger : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		// Distance is never updated here, so it keeps its inspector value.
+		Distance = Vector3.Distance(transform.position, Claire.transform.position);
 		if (Distance <= 5f)
 		{
 			gameObject.SetActiveRecursively(true);
@@ -28,7 +28,7 @@ public class GrabhandTrigger : MonoBehaviour
 		}
 		if (start)
 		{
-        // Timer never changes here, so the direction depends on its inspector value.
+        Timer -= Time.deltaTime;
         if (Timer > 0)
         {
             transform.Translate(Vector3.up * MoveSpeed * Time.deltaTime);

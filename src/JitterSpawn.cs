@@ -36,7 +36,7 @@ public class JitterSpawn : MonoBehaviour {
 			JitterCount = Random.Range(3, 6);
 			}
 			JitterTimer -= Time.deltaTime;
-			if(JitterTimer <= 0){
+			if(JitterTimer <= 0 && !(NoJitter && JitterStarted)){
 				JitterStarted = true;
 				renderer.enabled = true;
 				JitterTimer = Random.Range(0.025f, 0.1f);

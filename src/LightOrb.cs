@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Distance is read here but never updated in this script.
-/// </summary>
 public class LightOrb : MonoBehaviour {
 
 	public GameObject Claire;
@@ -16,6 +13,7 @@ public class LightOrb : MonoBehaviour {
 	}
 	
 	void Update () {
+		Distance = Vector3.Distance(transform.position, Claire.transform.position);
 		if(Distance<3)
 		{
 			// MoveTimer is held between 0 and 0.25.
@@ -25,11 +23,11 @@ public class LightOrb : MonoBehaviour {
 		if(Distance>=3)
 		{
 			MoveTimer = Mathf.Clamp(MoveTimer+Time.deltaTime, 0, 0.25f);
-			if(transform.position.x<Claire.transform.position.x && MoveTimer>0.25f)
+			if(transform.position.x<Claire.transform.position.x && MoveTimer>=0.25f)
 		{
 			transform.Translate(Vector3.right*5.5f*Time.deltaTime);
 		}
-			if(transform.position.x>Claire.transform.position.x && MoveTimer<0.25f)
+			if(transform.position.x>Claire.transform.position.x && MoveTimer>=0.25f)
 		{
 			transform.Translate(Vector3.left*5.5f*Time.deltaTime);
 		}

@@ -49,6 +49,7 @@ public class ObjectJump : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		PlayerDistance = Vector3.Distance(transform.position, Player.transform.position);
 		if (PlayerDistance <= PlayerDistanceReq){
 			// HasJumped latches, so the throw and the sound start only once.
 			if (!HasJumped){
