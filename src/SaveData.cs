@@ -299,17 +299,17 @@ public class SaveData : MonoBehaviour {
 		// keep the same size and order between save and load, or values land on the wrong door,
 		// item or trigger.
 		number = 0;
-		foreach (int value in DoorStatus) {
+		foreach (int value in DoorStatus.ToArray()) {
 			DoorStatus[number] = PlayerPrefs.GetInt (PlayerNumber + "DoorStatus" + number);
 			number++;
 		}
 		number = 0;
-		foreach (int value in ItemStatus) {
+		foreach (int value in ItemStatus.ToArray()) {
 			ItemStatus[number] = PlayerPrefs.GetInt (PlayerNumber + "ItemStatus" + number);
 			number++;
 		}
 		number = 0;
-		foreach (int value in DialogueChoice) {
+		foreach (int value in DialogueChoice.ToArray()) {
 			DialogueChoice [number] = PlayerPrefs.GetInt (PlayerNumber + "DialogueChoice" + number);
 			number++;
 		}
@@ -345,7 +345,7 @@ public class SaveData : MonoBehaviour {
 			number++;
 		}
 		number = 0;
-		foreach (int value in InvID) {
+		foreach (int value in InvID.ToArray()) {
 			InvID [number] = PlayerPrefs.GetInt (PlayerNumber + "InvID" + number);
 			number++;
 		}
@@ -377,7 +377,7 @@ public class SaveData : MonoBehaviour {
 		GetComponent<MainCharacter> ().InvButtons [10].GetComponent<InventoryButton> ().ItemNumber = InvID [10];
 		GetComponent<MainCharacter> ().InvButtons [11].GetComponent<InventoryButton> ().ItemNumber = InvID [11];
 		number = 0;
-		foreach (int value in InvCount) {
+		foreach (int value in InvCount.ToArray()) {
 			InvCount [number] = PlayerPrefs.GetInt (PlayerNumber + "InvCount" + number);
 			number++;
 		}
