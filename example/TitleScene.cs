@@ -197,6 +197,7 @@ public class TitleScene
 		{
 			InvButtons[i] = Obj("InvButton" + i, InventoryScreen);
 			InvButtons[i].AddComponent<BoxCollider>();
+			InvButtons[i].AddComponent<UIButtonColor>();
 			InventoryButton b = InvButtons[i].AddComponent<InventoryButton>();
 			b.InventoryNumber = i;
 			b.Claire = Claire;
@@ -221,8 +222,16 @@ public class TitleScene
 		p.BaitPrefab.AddComponent<Bait>();
 		p.BaitPrefab.AddComponent<Rigidbody>();
 		p.BaitPrefab.AddComponent<BoxCollider>();
+		// The dog, off until a level brings it; its body is a flipbook.
 		Dog = Obj("Anubis", null, false);
-		Dog.AddComponent<Dog>().AnimationBody = Sprite("AnimationBody", Dog);
+		Dog dog = Dog.AddComponent<Dog>();
+		dog.AnimationBody = Sprite("AnimationBody", Dog);
+		Anim body = dog.AnimationBody.AddComponent<Anim>();
+		body.AnimatedObject = dog.AnimationBody;
+		body.Dog = true;
+		Art(body);
+		dog.Bark1 = Sound("Bark1"); dog.Bark2 = Sound("Bark2"); dog.Bark3 = Sound("Bark3");
+		dog.Whine = Sound("Whine"); dog.Growl = Sound("Growl");
 		p.Dog = Dog;
 	}
 
@@ -386,6 +395,18 @@ public class TitleScene
 		m.uiCamera = UICamera;
 		m.MainLight = MainLight.GetComponent<Light>();
 		m.audioListener = AudioPlayer.transform;
+		// The key bindings the first run writes as labels.
+		m.KeyThrow = KeyCode.Mouse1;
+		m.KeySprint = KeyCode.LeftAlt;
+		m.KeyJump = KeyCode.Space;
+		m.KeyPush = KeyCode.Q;
+		m.KeyInteract = KeyCode.E;
+		m.KeyEscape = KeyCode.Escape;
+		m.KeyFlashlight = KeyCode.F;
+		m.KeyInventory = KeyCode.I;
+		m.KeyNotes = KeyCode.N;
+		m.KeyMap = KeyCode.M;
+		m.KeySkill = KeyCode.K;
 		m.SFXOn = Sound("SFXOn");
 		m.SFXOff = Sound("SFXOff");
 		m.SFXLoad = Sound("SFXLoad");
