@@ -1,6 +1,8 @@
 // The game's title scene, built in code as the engine loads a scene: the objects the started
 // scripts read, wired as the scene's inspector wires them. Missing art is a blank placeholder.
 // The example and the tests build it with TitleScene.Build() and click with Click(menuId).
+// Objects named by the scripts' own fields (Player.InventoryScreen, Notes.NoteObjects, ...) are
+// reached through those fields.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,9 +11,9 @@ using UnityEngine;
 
 public class TitleScene
 {
-	// Roots: the menu object (MainMenu, WorldData), the player, the title screen and its panels,
-	// the in-game HUD and screens, the music player, and the prefabs (an inactive holder, so they
-	// stay out of the running scene as assets do).
+	// Roots: the menu object (MainMenu, WorldData), the player "Claire" (tag Player), the title
+	// (MainMenu.mainMenuObject: TitleScreen and TitleMenus), the HUD with the in-game screens, the
+	// music player, and the prefabs (under an inactive holder, out of the running scene as assets are).
 	public GameObject Menu, Claire, Title, TitleScreen, TitleMenus, Hud, AudioPlayer, Prefabs;
 	public GameObject MainCamera, TitleCamera, UICamera, GlitchCamera, MainLight, Dog;
 	public MainMenu MainMenu;
@@ -26,17 +28,17 @@ public class TitleScene
 	public MainGUI Gui;
 	public ItemDatabase Items;
 	public AudioManager Audio;
-	// Levels: MasterLevels (index 2 is the house of the new game) and SubLevels; save points
+	// WorldData.MasterLevels (index 2 is the house of the new game) and SubLevels; the save points
 	// (SaveData.SaveLocation, one per SavePointID) sit in them.
 	public GameObject[] Levels, SubLevels;
 	public GameObject House, ClaireInBed, BedroomDoor, FirstLight, RoomShadow, DreamTrack, Crickets;
 	public Transform[] SavePoints;
-	// Title panels (MainMenu.M_*), the load rows and the in-game screens.
+	// The title panels (MainMenu.M_*), the load and save rows (0-7 the slots, 8 the latest).
 	public GameObject DifficultyPanel, LoadPanel, OptionsPanel, ControlsPanel, KeyboardPanel, ControllerPanel, VideoPanel, SoundPanel, EscapePanel;
-	public GameObject[] LoadRows, SaveRows, InvButtons, NoteRows;
-	public GameObject InGameMenus, InventoryScreen, MapScreen, NoteScreen, NoteSubscreen, SkillScreen, EscapeScreen, OptionsScreen, DeadScreen, SaveMenu;
+	public GameObject[] LoadRows, SaveRows, InvButtons;
 	public GameObject DialogueObject, DialogueHUD, InteractHUD, Blackscreen;
 
+	/// <summary>Frames in each blank sprite sheet.</summary>
 	public const int Frames = 10;
 
 	/// <summary>Builds the scene; every Awake runs once the whole scene is wired.</summary>
@@ -58,26 +60,32 @@ public class TitleScene
 	{
 		Prefabs = Obj("Prefabs", null, false);
 		// The player comes first, so its Awake fills missing volumes before the menu reads them.
-		Claire = Obj("Claire");
+		Claire = Obj("Claire", null, true, typeof(MainCharacter), typeof(SaveData), typeof(Map), typeof(Notes), typeof(Cutscene),
+			typeof(PanicArea), typeof(ClaireAnim), typeof(MainGUI), typeof(AudioReverbZone), typeof(ItemDatabase));
 		Claire.tag = "Player";
-		Player = Claire.AddComponent<MainCharacter>();
-		Save = Claire.AddComponent<SaveData>();
-		Map = Claire.AddComponent<Map>();
-		Notes = Claire.AddComponent<Notes>();
-		Cutscene = Claire.AddComponent<Cutscene>();
-		Panic = Claire.AddComponent<PanicArea>();
-		Anim = Claire.AddComponent<ClaireAnim>();
-		Gui = Claire.AddComponent<MainGUI>();
-		Claire.AddComponent<AudioReverbZone>();
-		Items = Claire.AddComponent<ItemDatabase>();
+		Player = Claire.GetComponent<MainCharacter>();
+		Save = Claire.GetComponent<SaveData>();
+		Map = Claire.GetComponent<Map>();
+		Notes = Claire.GetComponent<Notes>();
+		Cutscene = Claire.GetComponent<Cutscene>();
+		Panic = Claire.GetComponent<PanicArea>();
+		Anim = Claire.GetComponent<ClaireAnim>();
+		Gui = Claire.GetComponent<MainGUI>();
+		Items = Claire.GetComponent<ItemDatabase>();
 		// The menu and the game enable these when play starts.
 		Cutscene.enabled = false;
 		Panic.enabled = false;
 
-		Menu = Obj("Menu");
-		MainMenu = Menu.AddComponent<MainMenu>();
-		World = Menu.AddComponent<WorldData>();
-		Cameras();
+		Menu = Obj("Menu", null, true, typeof(MainMenu), typeof(WorldData));
+		MainMenu = Menu.GetComponent<MainMenu>();
+		World = Menu.GetComponent<WorldData>();
+		MainCamera = Obj("MainCamera", null, true, typeof(Camera), typeof(CameraShake), typeof(Vignetting), typeof(NoiseEffect));
+		MainCamera.tag = "MainCamera";
+		MainCamera.transform.position = new Vector3(0, 2, -10);
+		TitleCamera = Obj("MenuCamera", null, true, typeof(Camera), typeof(CameraShake), typeof(BloomAndLensFlares), typeof(GlowEffect));
+		UICamera = Obj("UICamera", null, true, typeof(Camera));
+		GlitchCamera = Obj("GlitchCamera", null, false, typeof(Camera), typeof(GlitchTexture));
+		MainLight = Obj("MainLight", null, true, typeof(Light));
 		Levels = Enumerable.Range(0, 6).Select(i => Obj("Level" + i, null, false)).ToArray();
 		SubLevels = Enumerable.Range(0, 3).Select(i => Obj("SubLevel" + i, Levels[4], false)).ToArray();
 		House = Levels[2];
@@ -85,49 +93,21 @@ public class TitleScene
 		World.Claire = Claire;
 		World.MasterLevels = Levels;
 		World.SubLevels = SubLevels;
-		AudioPlayer = Obj("AudioPlayer");
-		AudioPlayer.AddComponent<AudioListener>();
-		Audio = AudioPlayer.AddComponent<AudioManager>();
+		AudioPlayer = Obj("AudioPlayer", null, true, typeof(AudioListener), typeof(AudioManager));
+		Audio = AudioPlayer.GetComponent<AudioManager>();
 		Audio.enabled = false;
 		Hud = Obj("HUD");
-		// The title: the screen (logo, buttons) and the menus (the panels MainMenu switches).
 		Title = Obj("Title");
 		TitleScreen = Obj("TitleScreen", Title);
 		TitleMenus = Obj("TitleMenus", Title);
 
 		WirePlayer();
-		WireAnim();
 		WireSave();
-		WireMap();
-		WireNotes();
+		WireMapAndNotes();
 		WireCutscene();
-		WirePanic();
 		WireAudio();
 		WireMenu();
 		foreach (Component c in new Component[] { Player, Anim, Cutscene, Items, Audio, MainMenu, Notes, MainCamera.GetComponent<CameraShake>(), TitleCamera.GetComponent<CameraShake>() }) Art(c);
-	}
-
-	void Cameras()
-	{
-		MainCamera = Obj("MainCamera");
-		MainCamera.tag = "MainCamera";
-		MainCamera.transform.position = new Vector3(0, 2, -10);
-		MainCamera.AddComponent<Camera>();
-		MainCamera.AddComponent<CameraShake>();
-		MainCamera.AddComponent<Vignetting>();
-		MainCamera.AddComponent<NoiseEffect>();
-		TitleCamera = Obj("MenuCamera");
-		TitleCamera.AddComponent<Camera>();
-		TitleCamera.AddComponent<CameraShake>();
-		TitleCamera.AddComponent<BloomAndLensFlares>();
-		TitleCamera.AddComponent<GlowEffect>();
-		UICamera = Obj("UICamera");
-		UICamera.AddComponent<Camera>();
-		GlitchCamera = Obj("GlitchCamera", null, false);
-		GlitchCamera.AddComponent<Camera>();
-		GlitchCamera.AddComponent<GlitchTexture>();
-		MainLight = Obj("MainLight");
-		MainLight.AddComponent<Light>();
 	}
 
 	void WirePlayer()
@@ -142,63 +122,46 @@ public class TitleScene
 		p.currentMenu = MainCharacter.CurrentMenu.MainMenu;
 		p.graphicType = MainCharacter.GraphicType.None;
 		p.CurrentBattery = 1;
-		p.CanMoveLeft = true;
-		p.CanMoveRight = true;
-		p.ClaireCollider = Obj("ClaireCollider", Claire);
+		p.CanMoveLeft = p.CanMoveRight = true;
+		// The bodies: the adult one (MainClaire, with arms and the flashlight arm) and the young one.
+		p.ClaireCollider = Obj("ClaireCollider", Claire, true, typeof(BoxCollider));
 		p.ClaireCollider.tag = "ClaireGraphic";
-		p.ClaireCollider.AddComponent<BoxCollider>();
 		p.MainClaire = Sprite("MainClaire", Claire);
 		p.AnimationBody = Sprite("AnimationBody", p.MainClaire);
 		p.StandardArm = Obj("StandardArm", p.MainClaire);
-		Sprite("ActualArm", p.StandardArm);
 		p.FlashlightArm = Sprite("FlashlightArm", p.MainClaire, false);
 		p.FlashGraphic = Sprite("FlashGraphic", p.FlashlightArm);
 		p.FlashGraphic2 = Sprite("FlashGraphic2", p.FlashlightArm);
+		p.OtherClaire = Sprite("OtherClaire", Claire, false);
 		FlashlightAim aim = p.FlashlightArm.AddComponent<FlashlightAim>();
 		aim.Claire = Claire;
 		aim.MainArm = true;
 		aim.FlashGraphic = p.FlashGraphic;
 		aim.camera = MainCamera.GetComponent<Camera>();
 		aim.ScreenAim = Obj("ScreenAim", Claire);
-		p.OtherClaire = Sprite("OtherClaire", Claire, false);
-		p.LighterObject = Obj("LighterObject", Claire, false);
-		p.FlashlightObject = Obj("FlashlightObject", Claire, false);
-		p.LightObject = Lamp("LightObject");
-		p.LightObject2 = Lamp("LightObject2");
-		p.SpotObject = Lamp("SpotObject");
-		p.SpotObject2 = Lamp("SpotObject2");
-		p.LightPixel = Obj("LightPixel", Claire, false);
-		p.LightPixel2 = Obj("LightPixel2", Claire, false);
+		Anim.AnimatedObject = p.AnimationBody;
+		Anim.ActualArm = Sprite("ActualArm", p.StandardArm);
+		Anim.FlashlightArm = p.FlashlightArm;
+		Anim.OtherClaire = p.OtherClaire;
+		Anim.ChildFootsteps = Sound("ChildFootsteps");
+		Anim.AdultFootsteps = Sound("AdultFootsteps");
+		Each(p, n => Obj(n, Claire, false), "LighterObject", "FlashlightObject", "LightPixel", "LightPixel2");
+		Each(p, n => Obj(n, Claire, false, typeof(Light), typeof(LightFlicker)), "LightObject", "LightObject2", "SpotObject", "SpotObject2");
 		p.GunAim = Obj("GunAim", Claire);
 		p.FlashlightBar = Sprite("FlashlightBar", Hud);
 		p.InteractHUD = InteractHUD = Obj("InteractHUD", Hud, false);
 		p.InteractHUD.AddComponent<ButtonAnim>().Letter = Text("Letter", p.InteractHUD);
 
-		// The in-game screens: InGameMenus is the backdrop the inventory, map and notes share.
-		p.InGameMenus = InGameMenus = Obj("InGameMenus", Hud, false);
-		p.InventoryScreen = InventoryScreen = Obj("InventoryScreen", Hud, false);
-		p.MapScreen = MapScreen = Obj("MapScreen", Hud, false);
-		p.NoteScreen = NoteScreen = Obj("NoteScreen", Hud, false);
-		p.NoteSubscreen = NoteSubscreen = Obj("NoteSubscreen", Hud, false);
-		p.SkillScreen = SkillScreen = Obj("SkillScreen", Hud, false);
-		p.EscapeScreen = EscapeScreen = Obj("EscapeScreen", Hud, false);
-		p.OptionsScreen = OptionsScreen = Obj("OptionsScreen", Hud, false);
-		p.DeadScreen = DeadScreen = Obj("DeadScreen", Hud, false);
-		p.SaveMenu = SaveMenu = Obj("SaveMenu", Hud, false);
-		p.HeartText = Text("HeartText", InventoryScreen);
-		p.BrainText = Text("BrainText", InventoryScreen);
-		p.FlareText = Text("FlareText", InventoryScreen);
-		p.BatteryText = Text("BatteryText", InventoryScreen);
-		p.FlashbangText = Text("FlashbangText", InventoryScreen);
-		p.Brain = Sprite("Brain", InventoryScreen);
-		TextMesh description = Text("ItemDescription", InventoryScreen), itemName = Text("ItemName", InventoryScreen);
+		// The in-game screens; InGameMenus is the backdrop the inventory, map and notes share.
+		Each(p, n => Obj(n, Hud, false), "InGameMenus", "InventoryScreen", "MapScreen", "NoteScreen", "NoteSubscreen", "SkillScreen", "EscapeScreen", "OptionsScreen", "DeadScreen", "SaveMenu");
+		Each(p, n => Text(n, p.InventoryScreen), "HeartText", "BrainText", "FlareText", "BatteryText", "FlashbangText");
+		p.Brain = Sprite("Brain", p.InventoryScreen);
+		TextMesh description = Text("ItemDescription", p.InventoryScreen), itemName = Text("ItemName", p.InventoryScreen);
 		InvButtons = new GameObject[12];
 		for (int i = 0; i < 12; i++)
 		{
-			InvButtons[i] = Obj("InvButton" + i, InventoryScreen);
-			InvButtons[i].AddComponent<BoxCollider>();
-			InvButtons[i].AddComponent<UIButtonColor>();
-			InventoryButton b = InvButtons[i].AddComponent<InventoryButton>();
+			InvButtons[i] = Obj("InvButton" + i, p.InventoryScreen, true, typeof(BoxCollider), typeof(UIButtonColor), typeof(InventoryButton));
+			InventoryButton b = InvButtons[i].GetComponent<InventoryButton>();
 			b.InventoryNumber = i;
 			b.Claire = Claire;
 			b.ItemButton = true;
@@ -213,36 +176,20 @@ public class TitleScene
 		p.InvID = Zeros(12);
 		p.InvCount = Zeros(12);
 
-		foreach (string s in new[] { "HeartbeatSFX", "HeartbeatSFX2", "FlashlightSFX", "LighterSFX", "LighterSFX2", "LandingSound", "JumpingSound_Kid", "JumpingSound_Adult", "ItemNote", "ItemGet", "ItemFail", "PhoneRinger" })
-			typeof(MainCharacter).GetField(s).SetValue(p, Sound(s));
+		Each(p, Sound, "HeartbeatSFX", "HeartbeatSFX2", "FlashlightSFX", "LighterSFX", "LighterSFX2", "LandingSound", "JumpingSound_Kid", "JumpingSound_Adult", "ItemNote", "ItemGet", "ItemFail", "PhoneRinger");
 		p.HitEffect = Obj("HitEffect", Prefabs);
-		p.FlarePrefab = Throwable("Flare");
-		p.Flashbang = Throwable("Flashbang");
-		p.BaitPrefab = Obj("BaitPrefab", Prefabs);
-		p.BaitPrefab.AddComponent<Bait>();
-		p.BaitPrefab.AddComponent<Rigidbody>();
-		p.BaitPrefab.AddComponent<BoxCollider>();
+		p.FlarePrefab = Obj("Flare", Prefabs, true, typeof(FlareObject), typeof(Rigidbody), typeof(BoxCollider));
+		p.Flashbang = Obj("Flashbang", Prefabs, true, typeof(FlareObject), typeof(Rigidbody), typeof(BoxCollider));
+		p.BaitPrefab = Obj("BaitPrefab", Prefabs, true, typeof(Bait), typeof(Rigidbody), typeof(BoxCollider));
 		// The dog, off until a level brings it; its body is a flipbook.
-		Dog = Obj("Anubis", null, false);
-		Dog dog = Dog.AddComponent<Dog>();
+		p.Dog = Dog = Obj("Anubis", null, false, typeof(Dog));
+		Dog dog = Dog.GetComponent<Dog>();
 		dog.AnimationBody = Sprite("AnimationBody", Dog);
 		Anim body = dog.AnimationBody.AddComponent<Anim>();
 		body.AnimatedObject = dog.AnimationBody;
 		body.Dog = true;
 		Art(body);
-		dog.Bark1 = Sound("Bark1"); dog.Bark2 = Sound("Bark2"); dog.Bark3 = Sound("Bark3");
-		dog.Whine = Sound("Whine"); dog.Growl = Sound("Growl");
-		p.Dog = Dog;
-	}
-
-	void WireAnim()
-	{
-		Anim.AnimatedObject = Player.AnimationBody;
-		Anim.ActualArm = Player.StandardArm.transform.Find("ActualArm").gameObject;
-		Anim.FlashlightArm = Player.FlashlightArm;
-		Anim.OtherClaire = Player.OtherClaire;
-		Anim.ChildFootsteps = Sound("ChildFootsteps");
-		Anim.AdultFootsteps = Sound("AdultFootsteps");
+		Each(dog, Sound, "Bark1", "Bark2", "Bark3", "Whine", "Growl");
 	}
 
 	void WireSave()
@@ -253,20 +200,15 @@ public class TitleScene
 		s.Player = Claire;
 		s.world = World;
 		LoadPanel = Obj("M_Load", TitleMenus, false);
-		LoadRows = Rows("LoadRow", LoadPanel);
-		SaveRows = Rows("SaveRow", SaveMenu);
-		s.LoadMenu = LoadRows;
-		s.SaveMenu = SaveRows;
-		s.LoadArrowUp = Label("LoadArrowUp", LoadPanel, true);
-		s.LoadArrowDown = Label("LoadArrowDown", LoadPanel, true);
-		s.SaveArrowUp = Label("SaveArrowUp", SaveMenu, true);
-		s.SaveArrowDown = Label("SaveArrowDown", SaveMenu, true);
-		// Save points 0 (the house), 1 (level 3), 2-4 (the sub-levels) and the rest in level 4.
+		s.LoadMenu = LoadRows = Rows("LoadRow", LoadPanel);
+		s.SaveMenu = SaveRows = Rows("SaveRow", Player.SaveMenu);
+		Each(s, n => Label(n, LoadPanel, true), "LoadArrowUp", "LoadArrowDown");
+		Each(s, n => Label(n, Player.SaveMenu, true), "SaveArrowUp", "SaveArrowDown");
+		// Save point 0 is in the house, 1 in level 3, 2-4 in the sub-levels, the rest in level 4.
 		SavePoints = new Transform[15];
 		for (int i = 0; i < SavePoints.Length; i++)
 		{
-			GameObject level = i == 0 ? House : i == 1 ? Levels[3] : i <= 4 ? SubLevels[i - 2] : Levels[4];
-			SavePoints[i] = Obj("SavePoint" + i, level).transform;
+			SavePoints[i] = Obj("SavePoint" + i, i == 0 ? House : i == 1 ? Levels[3] : i <= 4 ? SubLevels[i - 2] : Levels[4]).transform;
 			SavePoints[i].position = new Vector3(10 + 20 * i, 0, 0);
 		}
 		s.SaveLocation = SavePoints;
@@ -285,38 +227,34 @@ public class TitleScene
 		s.EnemyList = new int[64];
 	}
 
-	void WireMap()
+	void WireMapAndNotes()
 	{
 		Map m = Map;
-		m.Location = Label("Location", MapScreen, false);
-		m.ClaireGraphic = Sprite("ClaireMarker", MapScreen);
-		m.ClaireCurrent = Obj("ClaireCurrent", MapScreen);
-		m.Maps = Enumerable.Range(0, 9).Select(i => Obj("Map" + i, MapScreen)).ToArray();
-		m.MapBGs = Enumerable.Range(0, 10).Select(i => Sprite("MapBG" + i, MapScreen)).ToArray();
-		// Rooms per map, as many as Map.UpdateMap names.
+		GameObject screen = Player.MapScreen;
+		m.Location = Label("Location", screen, false);
+		m.ClaireGraphic = Sprite("ClaireMarker", screen);
+		m.ClaireCurrent = Obj("ClaireCurrent", screen);
+		m.Maps = Enumerable.Range(0, 9).Select(i => Obj("Map" + i, screen)).ToArray();
+		m.MapBGs = Enumerable.Range(0, 10).Select(i => Sprite("MapBG" + i, screen)).ToArray();
+		// As many rooms per map as Map.UpdateMap names.
 		int[] rooms = { 35, 35, 53, 15 };
-		GameObject[][] objects = new GameObject[4][];
-		for (int i = 0; i < 4; i++) objects[i] = Enumerable.Range(0, rooms[i]).Select(r => Sprite("Room" + r, m.Maps[i], false)).ToArray();
+		GameObject[][] objects = Enumerable.Range(0, 4).Select(i => Enumerable.Range(0, rooms[i]).Select(r => Sprite("Room" + r, m.Maps[i], false)).ToArray()).ToArray();
 		m.MapObjects = objects[0]; m.MapObjectsUnlocks = new int[rooms[0]];
 		m.MapObjects2 = objects[1]; m.MapObjectsUnlocks2 = new int[rooms[1]];
 		m.MapObjects3 = objects[2]; m.MapObjectsUnlocks3 = new int[rooms[2]];
 		m.MapObjects4 = objects[3]; m.MapObjectsUnlocks4 = new int[rooms[3]];
-	}
 
-	void WireNotes()
-	{
 		Notes n = Notes;
-		n.NoteObject = Obj("NoteObject", NoteScreen);
-		n.NoteBackground = Sprite("NoteBackground", NoteScreen);
-		n.ArrowUp = Text("NoteArrowUp", NoteScreen).gameObject;
-		n.ArrowDown = Text("NoteArrowDown", NoteScreen).gameObject;
-		n.TitleText = Text("TitleText", NoteSubscreen);
-		n.NoteText = Text("NoteText", NoteSubscreen);
+		n.NoteObject = Obj("NoteObject", Player.NoteScreen);
+		n.NoteBackground = Sprite("NoteBackground", Player.NoteScreen);
+		n.ArrowUp = Text("NoteArrowUp", Player.NoteScreen).gameObject;
+		n.ArrowDown = Text("NoteArrowDown", Player.NoteScreen).gameObject;
+		n.TitleText = Text("TitleText", Player.NoteSubscreen);
+		n.NoteText = Text("NoteText", Player.NoteSubscreen);
 		n.Titles = Enumerable.Range(1, 18).Select(i => "Note " + i).ToList();
 		n.NotesList = new int[18];
-		NoteRows = Enumerable.Range(0, 8).Select(i => Text("NoteRow" + i, NoteScreen).gameObject).ToArray();
-		foreach (GameObject row in NoteRows) row.AddComponent<BoxCollider>();
-		n.NoteObjects = NoteRows;
+		n.NoteObjects = Enumerable.Range(0, 8).Select(i => Text("NoteRow" + i, Player.NoteScreen).gameObject).ToArray();
+		foreach (GameObject row in n.NoteObjects) row.AddComponent<BoxCollider>();
 	}
 
 	void WireCutscene()
@@ -326,47 +264,30 @@ public class TitleScene
 		c.map = Menu;
 		c.MainCamera = MainCamera;
 		c.DialogueHUD = DialogueHUD = Sprite("DialogueHUD", Hud, false);
-		c.DialogueText = Text("DialogueText", Hud);
 		c.animateString = Text("AnimatedText", Hud);
-		c.Dialogue = Text("Dialogue", Hud);
-		c.UnderText = Text("UnderText", Hud);
-		c.TutorialText = Text("TutorialText", Hud);
+		Each(c, n => Text(n, Hud), "DialogueText", "Dialogue", "UnderText", "TutorialText");
 		c.DialogueObject = DialogueObject = Obj("DialogueChoices", Hud, false);
-		c.DialogueOption1 = Label("DialogueOption1", DialogueObject, true);
-		c.DialogueOption2 = Label("DialogueOption2", DialogueObject, true);
-		c.DialogueOption3 = Label("DialogueOption3", DialogueObject, true);
+		Each(c, n => Label(n, DialogueObject, true), "DialogueOption1", "DialogueOption2", "DialogueOption3");
 		Player.DialogueText = c.DialogueText;
-		Player.Option1 = Text("Option1", DialogueObject);
-		Player.Option2 = Text("Option2", DialogueObject);
-		Player.Option3 = Text("Option3", DialogueObject);
+		Each(Player, n => Text(n, DialogueObject), "Option1", "Option2", "Option3");
 		c.Blackscreen = Blackscreen = Sprite("Blackscreen", MainCamera, false);
 		// The bedroom of the new game's opening scene.
 		c.ClaireInBed = ClaireInBed = Sprite("ClaireInBed", House);
 		c.ClaireBedroomDoor = BedroomDoor = Obj("BedroomDoor", House);
-		c.FirstLight = FirstLight = Obj("FirstLight", House);
-		FirstLight.AddComponent<Light>();
+		c.FirstLight = FirstLight = Obj("FirstLight", House, true, typeof(Light));
 		c.ClaireRoomShadow = RoomShadow = Source("RoomShadow", House, false).gameObject;
 		c.GummieBearTrack = DreamTrack = Source("DreamTrack", House, false).gameObject;
 		DreamTrack.AddComponent<AudioFadeOut>();
 		c.StartCricket = Crickets = Source("Crickets", House, false).gameObject;
 		Crickets.AddComponent<AudioFadeOut>().enabled = false;
-		foreach (string s in new[] { "SaveSound", "SFXLightPop", "DoorMovementAudio", "DoorBumpAudio", "ClosetLastHit", "DoorLockedAudio", "DoorCreakAudio", "DoorKnockAudio", "DoorOpenAudio", "BedAudio" })
-			typeof(Cutscene).GetField(s).SetValue(c, Sound(s));
-	}
+		Each(c, Sound, "SaveSound", "SFXLightPop", "DoorMovementAudio", "DoorBumpAudio", "ClosetLastHit", "DoorLockedAudio", "DoorCreakAudio", "DoorKnockAudio", "DoorOpenAudio", "BedAudio");
 
-	void WirePanic()
-	{
 		PanicArea a = Panic;
 		a.SpawnAudio = true;
 		a.AudioManager = AudioPlayer;
-		a.Aud1 = Sound("Panic1"); a.Aud2 = Sound("Panic2"); a.Aud3 = Sound("Panic3");
-		a.Aud4 = Sound("Panic4"); a.Aud5 = Sound("Panic5"); a.Aud6 = Sound("Panic6");
-		a.PanicShadow1 = Sprite("PanicShadow1", MainCamera);
-		a.PanicShadow2 = Sprite("PanicShadow2", MainCamera);
-		a.PanicShadow3 = Sprite("PanicShadow3", MainCamera);
-		a.PanicShadow4 = Sprite("PanicShadow4", MainCamera);
+		Each(a, Sound, "Aud1", "Aud2", "Aud3", "Aud4", "Aud5", "Aud6");
+		Each(a, n => Sprite(n, MainCamera), "PanicShadow1", "PanicShadow2", "PanicShadow3", "PanicShadow4", "Static");
 		a.BlackScreen = Sprite("PanicBlackScreen", MainCamera, false);
-		a.Static = Sprite("Static", MainCamera);
 	}
 
 	void WireAudio()
@@ -375,14 +296,10 @@ public class TitleScene
 		a.Claire = Claire;
 		a.Level = AudioManager.level.MainMenu;
 		a.MusicSpeed = 1;
-		a.Music = Source("Music", AudioPlayer, false);
-		a.Ambience = Source("Ambience", AudioPlayer, false);
-		a.Tension = Source("Tension", AudioPlayer);
-		a.MainMenuPlayer = Source("MenuMusic", AudioPlayer);
-		a.Sprint = Source("Sprint", AudioPlayer);
-		a.Glitch = Source("Glitch", AudioPlayer);
-		a.Glitch2 = Source("Glitch2", AudioPlayer);
-		for (int i = 1; i <= 10; i++) typeof(AudioManager).GetField("Amb" + i).SetValue(a, Sound("Amb" + i));
+		// Music and ambience wake when play starts.
+		Each(a, n => Source(n, AudioPlayer, false), "Music", "Ambience");
+		Each(a, n => Source(n, AudioPlayer), "Tension", "MainMenuPlayer", "Sprint", "Glitch", "Glitch2");
+		Each(a, Sound, Enumerable.Range(1, 10).Select(i => "Amb" + i).ToArray());
 	}
 
 	void WireMenu()
@@ -407,15 +324,12 @@ public class TitleScene
 		m.KeyNotes = KeyCode.N;
 		m.KeyMap = KeyCode.M;
 		m.KeySkill = KeyCode.K;
-		m.SFXOn = Sound("SFXOn");
-		m.SFXOff = Sound("SFXOff");
-		m.SFXLoad = Sound("SFXLoad");
+		Each(m, Sound, "SFXOn", "SFXOff", "SFXLoad");
 		m.mainMenuObject = Title;
 		Player.MainMenuScreen = TitleScreen;
 		Player.MainMenuMenus = TitleMenus;
 		m.Frame = Sprite("Frame", TitleScreen);
-		m.DescriptionText = Text("DescriptionText", TitleScreen);
-		m.ControllerText = Text("ControllerText", TitleScreen);
+		Each(m, n => Text(n, TitleScreen), "DescriptionText", "ControllerText");
 		m.CheckKeyText = Text("CheckKeyText", TitleMenus).gameObject;
 		m.CheckKeyText.SetActive(false);
 		m.M_Difficulty = DifficultyPanel = Obj("M_Difficulty", TitleMenus, false);
@@ -425,21 +339,16 @@ public class TitleScene
 		m.M_ControlsKeyboard = KeyboardPanel = Obj("M_ControlsKeyboard", ControlsPanel, false);
 		m.M_ControlsController = ControllerPanel = Obj("M_ControlsController", ControlsPanel, false);
 		m.M_Video = VideoPanel = Obj("M_Video", OptionsPanel, false);
-		m.M_Sound = SoundPanel = Obj("M_Sound", OptionsPanel, false);
+		m.M_Sound = m.AudioMenu = SoundPanel = Obj("M_Sound", OptionsPanel, false);
 		m.M_Escape = EscapePanel = Obj("M_Escape", TitleMenus, false);
-		m.AudioMenu = SoundPanel;
-		Labels(m, KeyboardPanel, "keyInteract", "keyJump", "keySprint", "keyUse", "keyLight", "keyInventory", "keyMap", "keyNotes", "keySkill", "keyEscape");
-		Labels(m, ControllerPanel, "controlInteract", "controlJump", "controlSprint", "controlUse", "controlLight", "controlInventory", "controlMap", "controlNotes", "controlSkill", "controlEscape");
-		Labels(m, VideoPanel, "ParticleEffectObject", "WindowObject", "ResLabel", "BrightnessObject");
-		Labels(m, SoundPanel, "MasterVolumeText", "MusicVolumeText", "SFXVolumeText");
-		foreach (string s in new[] { "MasterLeft", "MasterRight", "MusicLeft", "MusicRight", "SFXLeft", "SFXRight" })
-			typeof(MainMenu).GetField(s).SetValue(m, Sprite(s, SoundPanel));
-		m.ResPopupList = Obj("ResPopupList", VideoPanel);
-		m.ResPopupList.AddComponent<UIPopupList>();
-		m.SliderBrightness = Slider("SliderBrightness", VideoPanel);
-		m.SliderMaster = Slider("SliderMaster", SoundPanel);
-		m.SliderMusic = Slider("SliderMusic", SoundPanel);
-		m.SliderSFX = Slider("SliderSFX", SoundPanel);
+		Each(m, n => Label(n, KeyboardPanel, false), "keyInteract", "keyJump", "keySprint", "keyUse", "keyLight", "keyInventory", "keyMap", "keyNotes", "keySkill", "keyEscape");
+		Each(m, n => Label(n, ControllerPanel, false), "controlInteract", "controlJump", "controlSprint", "controlUse", "controlLight", "controlInventory", "controlMap", "controlNotes", "controlSkill", "controlEscape");
+		Each(m, n => Label(n, VideoPanel, false), "ParticleEffectObject", "WindowObject", "ResLabel", "BrightnessObject");
+		Each(m, n => Label(n, SoundPanel, false), "MasterVolumeText", "MusicVolumeText", "SFXVolumeText");
+		Each(m, n => Sprite(n, SoundPanel), "MasterLeft", "MasterRight", "MusicLeft", "MusicRight", "SFXLeft", "SFXRight");
+		m.ResPopupList = Obj("ResPopupList", VideoPanel, true, typeof(UIPopupList));
+		m.SliderBrightness = Obj("SliderBrightness", VideoPanel, true, typeof(UISlider));
+		Each(m, n => Obj(n, SoundPanel, true, typeof(UISlider)), "SliderMaster", "SliderMusic", "SliderSFX");
 		// One entry for the start-up size, then one per screen mode.
 		m.ResolutionString = new string[Screen.resolutions.Length + 1];
 		m.ResolutionList = new Vector2[Screen.resolutions.Length + 1];
@@ -447,12 +356,19 @@ public class TitleScene
 
 	// --- small builders ---
 
-	static GameObject Obj(string name, GameObject parent = null, bool active = true)
+	static GameObject Obj(string name, GameObject parent = null, bool active = true, params Type[] parts)
 	{
 		var go = new GameObject(name);
 		if (parent != null) go.transform.parent = parent.transform;
 		go.SetActive(active);
+		foreach (Type t in parts) go.AddComponent(t);
 		return go;
+	}
+
+	// Sets each named public field of target to what make builds under that name.
+	static void Each(object target, Func<string, object> make, params string[] fields)
+	{
+		foreach (string f in fields) target.GetType().GetField(f).SetValue(target, make(f));
 	}
 
 	static GameObject Sprite(string name, GameObject parent, bool active = true)
@@ -464,35 +380,18 @@ public class TitleScene
 
 	static TextMesh Text(string name, GameObject parent)
 	{
-		GameObject go = Sprite(name, parent);
-		return go.AddComponent<TextMesh>();
+		return Sprite(name, parent).AddComponent<TextMesh>();
 	}
 
 	// An NGUI label; a clickable one has the collider NGUI buttons take clicks on.
 	static GameObject Label(string name, GameObject parent, bool clickable)
 	{
-		GameObject go = Obj(name, parent);
-		go.AddComponent<UILabel>();
-		if (clickable) go.AddComponent<BoxCollider>();
-		return go;
+		return clickable ? Obj(name, parent, true, typeof(UILabel), typeof(BoxCollider)) : Obj(name, parent, true, typeof(UILabel));
 	}
 
-	static void Labels(Component c, GameObject parent, params string[] fields)
-	{
-		foreach (string f in fields) c.GetType().GetField(f).SetValue(c, Label(f, parent, false));
-	}
-
-	// Rows 0-7 list the slots, row 8 the latest one.
 	static GameObject[] Rows(string name, GameObject parent)
 	{
 		return Enumerable.Range(0, 9).Select(i => Label(name + i, parent, true)).ToArray();
-	}
-
-	static GameObject Slider(string name, GameObject parent)
-	{
-		GameObject go = Obj(name, parent);
-		go.AddComponent<UISlider>();
-		return go;
 	}
 
 	static AudioSource Source(string name, GameObject parent, bool active = true)
@@ -503,30 +402,12 @@ public class TitleScene
 		return s;
 	}
 
-	GameObject Lamp(string name)
-	{
-		GameObject go = Obj(name, Claire, false);
-		go.AddComponent<Light>();
-		go.AddComponent<LightFlicker>().Claire = Claire;
-		return go;
-	}
-
 	// A one-shot sound prefab: plays on spawn at the SFX volume and removes itself.
 	GameObject Sound(string name)
 	{
-		GameObject go = Obj(name, Prefabs);
-		go.AddComponent<AudioSource>().clip = new AudioClip { name = name };
-		go.AddComponent<AudioControl>();
-		go.AddComponent<DestroyAfterTime>().Timer = 1f;
-		return go;
-	}
-
-	GameObject Throwable(string name)
-	{
-		GameObject go = Obj(name, Prefabs);
-		go.AddComponent<FlareObject>();
-		go.AddComponent<Rigidbody>();
-		go.AddComponent<BoxCollider>();
+		GameObject go = Obj(name, Prefabs, true, typeof(AudioSource), typeof(AudioControl), typeof(DestroyAfterTime));
+		go.GetComponent<AudioSource>().clip = new AudioClip { name = name };
+		go.GetComponent<DestroyAfterTime>().Timer = 1f;
 		return go;
 	}
 
