@@ -175,6 +175,7 @@ public class TitleScene
 		p.InvButtons = InvButtons;
 		p.InvID = Zeros(12);
 		p.InvCount = Zeros(12);
+		p.Notes = Zeros(18);
 
 		Each(p, Sound, "HeartbeatSFX", "HeartbeatSFX2", "FlashlightSFX", "LighterSFX", "LighterSFX2", "LandingSound", "JumpingSound_Kid", "JumpingSound_Adult", "ItemNote", "ItemGet", "ItemFail", "PhoneRinger");
 		p.HitEffect = Obj("HitEffect", Prefabs);
@@ -299,6 +300,8 @@ public class TitleScene
 		// Music and ambience wake when play starts.
 		Each(a, n => Source(n, AudioPlayer, false), "Music", "Ambience");
 		Each(a, n => Source(n, AudioPlayer), "Tension", "MainMenuPlayer", "Sprint", "Glitch", "Glitch2");
+		// The tension layer is silent until an enemy comes near.
+		a.Tension.volume = 0;
 		Each(a, Sound, Enumerable.Range(1, 10).Select(i => "Amb" + i).ToArray());
 	}
 

@@ -780,7 +780,7 @@ EscapeScreen.SetActive(false);
 		}
 		
 		
-		if(!MapScreen.active || OpenID == 4)
+		if(!SkillScreen.active || OpenID == 4)
 		{
 			
 			Dragging = false;
@@ -789,13 +789,13 @@ EscapeScreen.SetActive(false);
 			
 			
 			
-			currentMenu = CurrentMenu.Map;
+			currentMenu = CurrentMenu.Skill;
 			
 			MenuOpen = true;
 			
 			InventoryScreen.SetActive(false);
 			
-			SkillScreen.SetActive(false);
+			SkillScreen.SetActive(true);
 			MapScreen.SetActive(false);
 			
 			NoteScreen.SetActive(false);

@@ -26,6 +26,13 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip c) { }
 		public void PlayOneShot(AudioClip c, float volumeScale) { }
 
+		// As Unity does: switching a source off stops it; switching it on again plays it when it plays on awake.
+		internal override void EnabledChanged()
+		{
+			if (!enabled) Stop();
+			else if (playOnAwake && gameObject.activeInHierarchy) Play();
+		}
+
 		internal void Advance(float dt)
 		{
 			if (!playing || !enabled) return;

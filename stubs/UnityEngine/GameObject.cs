@@ -153,7 +153,8 @@ namespace UnityEngine
 	public class Behaviour : Component
 	{
 		internal bool enabledField = true;
-		public bool enabled { get { return enabledField; } set { enabledField = value; } }
+		public bool enabled { get { return enabledField; } set { bool was = enabledField; enabledField = value; if (was != value) EnabledChanged(); } }
+		internal virtual void EnabledChanged() { }
 	}
 
 	public class MonoBehaviour : Behaviour
