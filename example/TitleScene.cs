@@ -56,6 +56,27 @@ public class TitleScene
 		MainMenu.MenuButtonPressed();
 	}
 
+	/// <summary>From the title into play as the example goes: New game, a difficulty (MenuID 5-7),
+	/// the InBed lines on Space until its choice, and its choice 3 (out of bed).</summary>
+	public void NewGame(int difficultyId)
+	{
+		Engine.Step();
+		Click(1);
+		Click(difficultyId);
+		Engine.Run(2f);
+		for (int i = 0; i < 40 && !Cutscene.DialogueOption; i++) Press(KeyCode.Space);
+		Press(KeyCode.Alpha3);
+	}
+
+	/// <summary>A key held for one frame, released the next.</summary>
+	public static void Press(KeyCode key)
+	{
+		Input.SetKey(key, true);
+		Engine.Step();
+		Input.SetKey(key, false);
+		Engine.Step();
+	}
+
 	void Wire()
 	{
 		Prefabs = Obj("Prefabs", null, false);

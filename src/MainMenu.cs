@@ -544,6 +544,8 @@ public class MainMenu : MonoBehaviour {
 		Claire.GetComponent<Cutscene>().cutsceneNumber = Cutscene.CutsceneNumber.InBed;
 		Claire.GetComponent<Cutscene>().DialogueNumber = -15;
 		Claire.GetComponent<MainCharacter>().currentMenu = MainCharacter.CurrentMenu.None;
+		Claire.GetComponent<MainCharacter>().Difficulty = PlayerPrefs.GetInt("Difficulty");
+		Claire.GetComponent<MainCharacter>().difficulty = (MainCharacter.GameDifficulty)PlayerPrefs.GetInt("Difficulty");
 	}
 	
 	void StartGame2()

@@ -114,7 +114,7 @@ public class Map : MonoBehaviour {
 	
 		num = 0;
 		foreach (int MapValue in MapObjectsUnlocks){
-			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "MapUnlock" + num, MapValue);
+			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "MapUnlock1" + num, MapValue);
 			num++;
 		}num= 0;
 		foreach (int MapValue in MapObjectsUnlocks2){
@@ -171,7 +171,7 @@ public class Map : MonoBehaviour {
 		
 		num = 0;
 		foreach (int MapValue in MapObjectsUnlocks){
-			MapObjectsUnlocks[num] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "MapUnlock" + num);
+			MapObjectsUnlocks[num] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "MapUnlock1" + num);
 			num++;
 		}
 		num = 0;

@@ -258,6 +258,7 @@ public class SaveData : MonoBehaviour {
 		NewGamePlusString = PlayerPrefs.GetString (PlayerNumber + "NewGamePlusString");
 		SaveLocationString = PlayerPrefs.GetString (PlayerNumber + "SaveLocation");
 		Main.Difficulty = PlayerPrefs.GetInt (PlayerNumber + "Difficulty");
+		Main.difficulty = (MainCharacter.GameDifficulty)Main.Difficulty;
 		Main.NewGamePlus = PlayerPrefs.GetInt (PlayerNumber + "NewGamePlus");
 		Main.Willpower = PlayerPrefs.GetInt (PlayerNumber + "Willpower");
 		Main.SoulRating = PlayerPrefs.GetInt (PlayerNumber + "SoulRating");
@@ -289,7 +290,7 @@ public class SaveData : MonoBehaviour {
 		SavePointID = PlayerPrefs.GetInt (PlayerNumber + "SavePointID");
 		SaveNumber = PlayerPrefs.GetInt (PlayerNumber + "SaveNumber");
 		Main.PlayTimeHours = PlayerPrefs.GetInt (PlayerNumber + "PlayTimeHours");
-		Main.PlayTimeMinutes = PlayerPrefs.GetInt (PlayerNumber + "PlayTimeMinutes");
+		int.TryParse (PlayerPrefs.GetString (PlayerNumber + "PlayTimeMinutes"), out Main.PlayTimeMinutes);
 
 		Main.Batteries = PlayerPrefs.GetInt (PlayerNumber + "BatteryCount");
 		Main.LightAmmo = PlayerPrefs.GetInt (PlayerNumber + "FlareCount");
@@ -379,6 +380,7 @@ public class SaveData : MonoBehaviour {
 		number = 0;
 		foreach (int value in InvCount.ToArray()) {
 			InvCount [number] = PlayerPrefs.GetInt (PlayerNumber + "InvCount" + number);
+			Main.InvCount [number] = InvCount [number];
 			number++;
 		}
 		// Counts are applied to the same 12 buttons as the ids, so button n shows item InvID[n]
@@ -475,7 +477,6 @@ public class SaveData : MonoBehaviour {
 			// used only for display.
 			PlayerPrefs.SetInt (PlayerNumber + "Difficulty", Main.Difficulty);
 			PlayerPrefs.SetInt (PlayerNumber + "NewGamePlus", Main.NewGamePlus);
-			PlayerPrefs.SetString (PlayerNumber + "DifficultyString", DifficultyString);
 			PlayerPrefs.SetString (PlayerNumber + "NewGamePlusString", NewGamePlusString);
 			// These volume keys are written again further down from MainMenu. The later writes run
 			// last, so the MainMenu values are the ones that stay.
@@ -542,13 +543,13 @@ public class SaveData : MonoBehaviour {
 			PlayerPrefs.SetString ("Controller_Notes", MainData.GetComponent<MainMenu> ().ControllerNotes);
 			PlayerPrefs.SetString ("Controller_Map", MainData.GetComponent<MainMenu> ().ControllerMap);
 			PlayerPrefs.SetString ("Controller_Skill", MainData.GetComponent<MainMenu> ().ControllerSkill);
-			// Play time is kept as display strings for the menu labels. Minutes under 10 get a
-			// leading zero: 2 hours and 5 minutes shows as "2:05".
+			// Hours stay an int; minutes are kept as a display string for the menu labels. Minutes
+			// under 10 get a leading zero: 2 hours and 5 minutes shows as "2:05".
 			if (Main.PlayTimeHours < 1) {
-				PlayerPrefs.SetString (PlayerNumber + "PlayTimeHours", "" + 0);
+				PlayerPrefs.SetInt (PlayerNumber + "PlayTimeHours", 0);
 			}
 			if (Main.PlayTimeHours >= 1) {
-				PlayerPrefs.SetString (PlayerNumber + "PlayTimeHours", "" + Main.PlayTimeHours);
+				PlayerPrefs.SetInt (PlayerNumber + "PlayTimeHours", Main.PlayTimeHours);
 			}
 			if (Main.PlayTimeMinutes >= 10) {
 				PlayerPrefs.SetString (PlayerNumber + "PlayTimeMinutes", "" + Main.PlayTimeMinutes);

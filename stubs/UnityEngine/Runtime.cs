@@ -57,7 +57,8 @@ namespace UnityEngine
 	}
 
 	/// <summary>Values kept as text and saved to a file (PlayerPrefs.Path, by default "playerprefs.prefs"
-	/// in the working folder, or the PLAYERPREFS_PATH environment variable) so a later run sees them.</summary>
+	/// in the working folder, or the PLAYERPREFS_PATH environment variable) so a later run sees them.
+	/// As in Unity, a key keeps the type it was last set as: a Get of another type returns the default.</summary>
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, string> values;
@@ -86,25 +87,27 @@ namespace UnityEngine
 			}
 		}
 
-		public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
-		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
-		public static void SetString(string key, string value) { Set(key, value ?? ""); }
+		public static void SetInt(string key, int value) { Set(key, "i" + value.ToString(CultureInfo.InvariantCulture)); }
+		public static void SetFloat(string key, float value) { Set(key, "f" + value.ToString("R", CultureInfo.InvariantCulture)); }
+		public static void SetString(string key, string value) { Set(key, "s" + (value ?? "")); }
 		static void Set(string key, string value) { Values[key] = value; dirty = true; }
 
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue)
 		{
 			int v;
-			return Values.ContainsKey(key) && int.TryParse(Values[key], NumberStyles.Integer, CultureInfo.InvariantCulture, out v) ? v : defaultValue;
+			return int.TryParse(Get(key, 'i'), NumberStyles.Integer, CultureInfo.InvariantCulture, out v) ? v : defaultValue;
 		}
 		public static float GetFloat(string key) { return GetFloat(key, 0f); }
 		public static float GetFloat(string key, float defaultValue)
 		{
 			float v;
-			return Values.ContainsKey(key) && float.TryParse(Values[key], NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : defaultValue;
+			return float.TryParse(Get(key, 'f'), NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : defaultValue;
 		}
 		public static string GetString(string key) { return GetString(key, ""); }
-		public static string GetString(string key, string defaultValue) { return Values.ContainsKey(key) ? Values[key] : defaultValue; }
+		public static string GetString(string key, string defaultValue) { return Get(key, 's') ?? defaultValue; }
+		// The value of a key set as the given type ('i', 'f' or 's'), else null.
+		static string Get(string key, char type) { string v; return Values.TryGetValue(key, out v) && v.Length > 0 && v[0] == type ? v.Substring(1) : null; }
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void DeleteKey(string key) { dirty |= Values.Remove(key); }
 		public static void DeleteAll() { Values.Clear(); dirty = true; }
