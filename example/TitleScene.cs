@@ -56,6 +56,26 @@ public class TitleScene
 		MainMenu.MenuButtonPressed();
 	}
 
+	/// <summary>Into play as a user gets there: new game, normal difficulty, the InBed lines
+	/// advanced with Space, and its choice 3 gets Claire out of bed.</summary>
+	public void InGame()
+	{
+		Click(1);
+		Engine.Step();
+		Click(5);
+		Engine.Run(2f);
+		for (int i = 0; i < 40 && !Cutscene.DialogueOption; i++) Press(KeyCode.Space);
+		Press(KeyCode.Alpha3);
+	}
+
+	public static void Press(KeyCode key)
+	{
+		Input.SetKey(key, true);
+		Engine.Step();
+		Input.SetKey(key, false);
+		Engine.Step();
+	}
+
 	void Wire()
 	{
 		Prefabs = Obj("Prefabs", null, false);
@@ -180,7 +200,10 @@ public class TitleScene
 		p.HitEffect = Obj("HitEffect", Prefabs);
 		p.FlarePrefab = Obj("Flare", Prefabs, true, typeof(FlareObject), typeof(Rigidbody), typeof(BoxCollider));
 		p.Flashbang = Obj("Flashbang", Prefabs, true, typeof(FlareObject), typeof(Rigidbody), typeof(BoxCollider));
-		p.BaitPrefab = Obj("BaitPrefab", Prefabs, true, typeof(Bait), typeof(Rigidbody), typeof(BoxCollider));
+		// The bait flies as a flare does, lasts 10 s and shows a soul per point of health.
+		p.BaitPrefab = Obj("BaitPrefab", Prefabs, true, typeof(FlareObject), typeof(Bait), typeof(Rigidbody), typeof(BoxCollider));
+		p.BaitPrefab.GetComponent<Bait>().BaitLifetime = 10f;
+		Each(p.BaitPrefab.GetComponent<Bait>(), n => Sprite(n, p.BaitPrefab), "Soul1", "Soul2", "Soul3", "Soul4", "Soul5");
 		// The dog, off until a level brings it; its body is a flipbook.
 		p.Dog = Dog = Obj("Anubis", null, false, typeof(Dog));
 		Dog dog = Dog.GetComponent<Dog>();

@@ -60,7 +60,6 @@ public class Bait : MonoBehaviour {
 		{
 			// Reasserted every frame so the enemy keeps chasing the bait.
 			enemy.GetComponent<Enemy>().Bait = transform.gameObject;
-			enemy.GetComponent<Enemy>().Player = transform.gameObject;
 
 			EnemyDistance = Vector3.Distance(transform.position, enemy.transform.position);
 

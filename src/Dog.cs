@@ -126,6 +126,12 @@ public class Dog : MonoBehaviour
 		
 		PlayerDistance = Vector3.Distance(Player.transform.position, transform.position);
 		
+		// The target is an enemy of the level the player is in.
+		if (Target == null)
+		{
+			Target = GameObject.FindGameObjectWithTag("Enemy");
+		}
+		
 		// Opening the menu puts the dog to sleep only when there is no target, or the target is 30
 		// or more from the player.
 		if (Target == null || (Target != null && TargetDistance >= 30f))

@@ -277,8 +277,8 @@ using UnityEngine;
 
 	GameObject Other;
 
-	public bool CanMoveRight;
-	public bool CanMoveLeft;
+	public bool CanMoveRight = true;
+	public bool CanMoveLeft = true;
 	public float HitRange;
 
 	void OnCollisionEnter(Collision Other)
@@ -341,7 +341,7 @@ using UnityEngine;
 			Destroy(gameObject);
 		}
 
-		if (PlayerDistance <= HitRange)
+		if (PlayerDistance <= HitRange && Bait == null)
 		{
 			// Drains 0.3 per second times PanicModifier; the sighting check below can apply it
 			// again in the same frame.
@@ -380,32 +380,33 @@ using UnityEngine;
 		{
 			PlayerIsHiding = Player.GetComponent<MainCharacter>().Hiding;
 		}
-		// A target named BaitPrefab never counts as hiding.
-		if (Player.name == "BaitPrefab")
+		// A bait target never counts as hiding.
+		if (Bait != null)
 		{
 			PlayerIsHiding = false;
 		}
 
-		PlayerDistance = Vector3.Distance(Player.transform.position, transform.position);
+		// A thrown bait is chased in the player's place while it lasts.
+		PlayerDistance = Vector3.Distance((Bait ? Bait : Player).transform.position, transform.position);
 
 		// && binds before ||, giving four separate triggers: all-seeing within AttackRange,
 		// running within 1.25 times it, lighter within half, flashlight within it.
 		if (AllSeeing && PlayerDistance <= AttackRange || Player.GetComponent<MainCharacter>().currentState == MainCharacter.CurrentState.Running && PlayerDistance <= AttackRange*1.25f || Player.GetComponent<MainCharacter>().currentLight == MainCharacter.CurrentLight.Lighter && PlayerDistance <= AttackRange/2 || Player.GetComponent<MainCharacter>().FlashlightOn && PlayerDistance <= AttackRange*1)
 		{
 			state = State.AttackPlayer;
-			if (PlayerDistance <= HitRange)
+			if (PlayerDistance <= HitRange && Bait == null)
 			{
 				Player.GetComponent<MainCharacter>().Panic = Player.GetComponent<MainCharacter>().Panic - 0.3f*PanicModifier*Time.deltaTime;
 			}
 		}
 
-		PlayerPosition = Player.transform.position;
+		PlayerPosition = (Bait ? Bait : Player).transform.position;
 
 		AttackCooldown = Mathf.Clamp(AttackCooldown - Time.deltaTime, 0f, 1.5f);
 
 		// A strike resets the animation and runs 0.5 s, from 0.4 down to -0.1, before it resolves.
-		// The player is hurt only if still within HitRange at that point.
-		if (PlayerDistance <= AttackRange && AttackCooldown <= 0 && Player.GetComponent<MainCharacter>().currentState != MainCharacter.CurrentState.Dead )
+		// The player is hurt only if still within HitRange at that point. A stunned enemy starts none.
+		if (PlayerDistance <= AttackRange && AttackCooldown <= 0 && Player.GetComponent<MainCharacter>().currentState != MainCharacter.CurrentState.Dead && state != State.Stunned)
 		{
 
 			if (StrikeStarted == false)
@@ -434,7 +435,7 @@ using UnityEngine;
 				{
 					HitRange = 2.5f;
 				}
-				if (PlayerDistance <= HitRange)
+				if (PlayerDistance <= HitRange && Bait == null)
 				{
 					Player.GetComponent<MainCharacter>().Damaged();
 
@@ -609,10 +610,10 @@ using UnityEngine;
 
 			case State.AttackPlayer: 
 			// At 14 units or more, follows through the player's last door if within 15 units of
-			// it; otherwise gives up and patrols.
+			// it; otherwise (or with no door used yet) gives up and patrols.
 			if (PlayerDistance >= 14)
 			{
-				float TravelDistance = Vector3.Distance(transform.position, TravelDoor.transform.position);
+				float TravelDistance = TravelDoor ? Vector3.Distance(transform.position, TravelDoor.transform.position) : 15f;
 
 				if (TravelDistance < 15)
 				{
