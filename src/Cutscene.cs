@@ -2328,6 +2328,13 @@ public class Cutscene : MonoBehaviour {
 					DialogueText.text = "克莱尔：我已经在三楼了。 ";
 				}
 			}
+			// A choice that closes the menu ends the scene; a new floor starts the ride.
+			if(!DialogueOption) {
+				elevator.GetComponent <Elevator>().ElevatorMoving = elevator.GetComponent <Elevator>().TeleportTo != ElevatorLevel;
+				DialogueSelected = 0;
+				CutsceneRunning = false;
+				cutsceneNumber = Cutscene.CutsceneNumber.None;
+			}
 			break;
 		}
 	}

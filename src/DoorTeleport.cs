@@ -175,15 +175,16 @@ public class DoorTeleport : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Lockpicking is resolved within this single call: the timer is set to 3, and one deltaTime is
-	/// taken off, so it never reaches zero here. The success branch does not run from this call,
-	/// and because the position was just stored, the fail branch does not run either; the loop
-	/// sound stays on.
+	/// The first call sets the timer to 3 and stores the player's position; Update calls it again
+	/// each frame while IsLockpicking, taking one deltaTime off. At zero the door unlocks and a
+	/// lockpick is spent; if the player moves first, the attempt fails.
 	/// </summary>
 	void StartLockpicking() {
+		if (!IsLockpicking) {
 		LockpickTimer = 3f;
 		LockpickPos = Player.transform.position;
 		IsLockpicking = true;
+		}
 		if (IsLockpicking == true) {
 			LockpickLoop.SetActive(true);
 			LockpickTimer -= Time.deltaTime;
@@ -239,8 +240,9 @@ public class DoorTeleport : MonoBehaviour {
 	
 	/// <summary>
 	/// Assumes TeleportTo is set; the first line dereferences it before the null check further
-	/// down. The current room is hidden only when the target door belongs to a different room, so a
-	/// door that links within one room leaves that room visible.
+	/// down. The target room is woken here too, for the callers that skip StartOpen (automatic
+	/// doors, AfterDrag). The current room is hidden only when the target door belongs to a
+	/// different room, so a door that links within one room leaves that room visible.
 	/// </summary>
 	public void OpenDoor() {
 		if (TeleportTo.GetComponent<DoorTeleport>()) {
@@ -248,6 +250,7 @@ public class DoorTeleport : MonoBehaviour {
 				TeleportTo.GetComponent<DoorTeleport>().RoomObject = TeleportTo.GetComponent<DoorTeleport>().transform.parent.gameObject;
 				TeleportTo.GetComponent<DoorTeleport>().RoomObject.SetActive(true);
 			}
+			TeleportTo.GetComponent<DoorTeleport>().RoomObject.SetActive(true);
 			if (TeleportTo.GetComponent<DoorTeleport>().RoomObject != RoomObject) {
 				RoomObject.SetActive(false);
 			}
@@ -868,6 +871,9 @@ public class DoorTeleport : MonoBehaviour {
 		// CanOpenTimer is a short cooldown, clamped to 0..1. OpenDoor sets 0.1 on both linked
 		// doors so the key press that arrives at the far door does not open it right back.
 		CanOpenTimer = Mathf.Clamp(CanOpenTimer - Time.deltaTime, 0f, 1f);
+		if (IsLockpicking) {
+			StartLockpicking();
+		}
 		// PlayerDistance is refreshed before CheckDoor so the range tests use this frame's
 		// position.
 		PlayerDistance = Vector3.Distance(transform.position, Player.transform.position);

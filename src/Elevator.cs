@@ -92,8 +92,8 @@ public class Elevator : MonoBehaviour {
 		}
 		
 		
-		// Sits outside the ElevatorMoving check, so any countdown already at zero teleports again
-		// every frame.
+		// Sits outside the ElevatorMoving check; the arrival below sets the countdown back, so it
+		// teleports once per ride.
 		if(ElevatorTimer <= 0) {
 			Teleports = true;
 		}
@@ -102,6 +102,8 @@ public class Elevator : MonoBehaviour {
 		if(Teleports) {
 			Teleports = false;
 			ElevatorMoving = false;
+			ElevatorTimer = 3;
+			CurrentLevel = TeleportTo;
 			
 			if(TeleportTo == 1) {
 				
@@ -189,6 +191,8 @@ public class Elevator : MonoBehaviour {
 		//Cutscene when switch is hit
 		if(HitSwitch) {
 			Claire.GetComponent<Cutscene>().cutsceneNumber = Cutscene.CutsceneNumber.Elevator;
+			Claire.GetComponent<Cutscene>().CutsceneRunning = true;
+			HitSwitch = false;
 		}
 	}
 }

@@ -33,7 +33,7 @@ public class Generator : MonoBehaviour {
 
 	}
 
-	void OnEnterTrigger(Collision other){
+	void OnTriggerEnter(Collider other){
 
 		if (other.gameObject.CompareTag ("Enemy")) {
 

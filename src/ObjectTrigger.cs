@@ -72,12 +72,13 @@ public class ObjectTrigger : MonoBehaviour {
 	void Update() {
 
 
-        if (HasTimer)
+        // Counts only while ObjectOn is on, so the time runs from the entry that switched it on.
+        if (HasTimer && ObjectOn.activeSelf)
         {
             Timer -= Time.deltaTime;
             if (Timer <= 0)
             {
-                // Once Timer reaches zero, this runs every frame and keeps ObjectOn deactivated.
+                // Once Timer reaches zero, a later entry's ObjectOn is switched off on the next frame.
                 ObjectOn.SetActiveRecursively(false);
             }
         }

@@ -64,6 +64,8 @@ public class PetVent : MonoBehaviour {
 			
 			Player.GetComponent<Cutscene>().DialogueTimer += 3.0f;
 		}
+		// The vent is used up: Update stops, so the event ends once and its line clears.
+		enabled = false;
 	}
 
 	// Update is called once per frame

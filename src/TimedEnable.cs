@@ -20,6 +20,7 @@ public class TimedEnable : MonoBehaviour {
 	//When this time variable is <= 0, it will enable/disable all the objects that it can
 	//please be wary of this, and double check your scripts did not enable/disable something you did not desire to
 	//this script disables itself when the time hits 0.
+		time -= Time.deltaTime;
 		if (time <= 0)
 		{
 			
