@@ -85,6 +85,7 @@ public class TitleScene
 		TitleCamera = Obj("MenuCamera", null, true, typeof(Camera), typeof(CameraShake), typeof(BloomAndLensFlares), typeof(GlowEffect));
 		UICamera = Obj("UICamera", null, true, typeof(Camera));
 		GlitchCamera = Obj("GlitchCamera", null, false, typeof(Camera), typeof(GlitchTexture));
+		Each(GlitchCamera.GetComponent<GlitchTexture>(), n => Obj(n, GlitchCamera).transform, Enumerable.Range(1, 19).Select(i => "Glitch" + i).ToArray());
 		MainLight = Obj("MainLight", null, true, typeof(Light));
 		Levels = Enumerable.Range(0, 6).Select(i => Obj("Level" + i, null, false)).ToArray();
 		SubLevels = Enumerable.Range(0, 3).Select(i => Obj("SubLevel" + i, Levels[4], false)).ToArray();

@@ -1466,13 +1466,8 @@ public class Cutscene : MonoBehaviour {
 					Anubis.GetComponent <Dog>().CutsceneDirection = -1;
 					Anubis.GetComponent <Dog>().AnubisWalk();
 					Anubis.GetComponent <Dog>().CutsceneTimer = 2f;
-					// The dog's timer is set to 2 on the same line, so this check cannot pass
-					// here. The step advances regardless, and the loud bark depends on the Dog
-					// component.
-					if (Anubis.GetComponent <Dog>().CutsceneTimer <= 0) {
 						Anubis.GetComponent <Dog>().AnubisLoudBark();
 						CutsceneAudioTriggered = true;
-					}
 				}
 				DialogueNumber++;
 			}
@@ -2132,7 +2127,6 @@ public class Cutscene : MonoBehaviour {
 			// From -7 down to -9 the unhide and the line repeat each frame, so the text stays on
 			// screen for about 2 seconds before the scene closes.
 			if (CutsceneMoveTimer <= -9f) {
-				cutsceneNumber = Cutscene.CutsceneNumber.None;
 				EndCutscene();
 			}
 			break;
@@ -2446,9 +2440,11 @@ public class Cutscene : MonoBehaviour {
 		}
 		// On any step change the text drops to half alpha. The line after it raises alpha by 3 per
 		// second, so it is back to full after about 1/6 second. Because this runs after the fade
-		// block, it also overrides FadeTextIn and FadeTextOut on any frame where both apply.
+		// block, it also overrides FadeTextIn and FadeTextOut on any frame where both apply. A new
+		// step also re-arms the one-shot sound guard.
 		if (DialogueNumber != OldDialogueNumber) {
 			DialogueText.renderer.material.color = new Color (1, 1, 1, .5f);
+			CutsceneAudioTriggered = false;
 		}
 		DialogueText.renderer.material.color = new Color (1, 1, 1, DialogueText.renderer.material.color.a + 3*Time.deltaTime);
 		OldDialogueNumber = DialogueNumber;

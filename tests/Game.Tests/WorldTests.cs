@@ -200,6 +200,103 @@ namespace Game.Tests
 			AssertNoExceptions();
 		}
 
+		[Fact]
+		public void FlashlightPickupStartsItsSceneWithTheDogsBarksAndItsSaveFlag()
+		{
+			InGame();
+			scene.Dog.SetActive(true);
+			C.Anubis = scene.Dog;
+			C.ShadowBlockage = Obj("ShadowBlockage");
+			scene.Map.Hospital = new[] { Obj("Blocked0"), Obj("Blocked1"), Obj("Blocked2") };
+			scene.Map.HospitalInt = new[] { 1, 1, 1 };
+			Obj<PickupSpecial>("Flashlight", 20);
+			Place(20);
+			Press(KeyCode.E);
+			Assert.Equal(Cutscene.CutsceneNumber.Hospital_Flashlight, C.cutsceneNumber);
+			Assert.False(scene.Player.CanMove);
+			var heard = new System.Collections.Generic.List<string>();
+			for (int i = 0; i < 1200 && C.DialogueNumber < 6; i++) Listen(heard);
+			Assert.True(scene.Player.HasFlashlight && scene.Player.FlashlightOn);
+			Assert.Equal(MainCharacter.CurrentLight.Flashlight, scene.Player.currentLight);
+			Assert.False(C.ShadowBlockage.activeSelf || scene.Map.Hospital[2].activeSelf);
+			for (int i = 0; i < 1200 && C.CutsceneRunning; i++) Listen(heard);
+			Assert.Equal(new[] { "Bark1", "Whine", "Bark2" }, heard);
+			Assert.Equal(1, scene.Save.Cutscenes[(int)Cutscene.CutsceneNumber.Hospital_Flashlight]);
+			Assert.True(scene.Player.CanMove);
+			AssertNoExceptions();
+		}
+
+		// One frame, noting each dog sound spawned.
+		static void Listen(System.Collections.Generic.List<string> heard)
+		{
+			Engine.Step(0.05f);
+			foreach (string sound in new[] { "Bark1", "Whine", "Bark2" }) if (Spawned(sound) && !heard.Contains(sound)) heard.Add(sound);
+		}
+
+		[Fact]
+		public void DragHandsOverToAfterDragWhichRunsClaireThroughTheDoor()
+		{
+			InGame();
+			DoorTeleport[] doors = Doors();
+			C.ClaireDoor = doors[0].gameObject;
+			var drag = Obj<Dragged>("DragZone", -10);
+			drag.MainCamera = scene.MainCamera;
+			drag.DragSFX = Obj("DragSound", 0, null, typeof(AudioSource));
+			drag.Time4 = 0.5f;
+			drag.Speed4 = 2;
+			drag.CutsceneID = 1;
+			Place(-10);
+			Engine.Step();
+			drag.SendMessage("OnTriggerEnter", scene.Player.ClaireCollider.collider);
+			Engine.Run(0.5f);
+			Assert.True(scene.Claire.transform.position.x < -10.5f);
+			Assert.Equal(Cutscene.CutsceneNumber.AfterDrag, C.cutsceneNumber);
+			Engine.Run(0.5f);
+			Assert.False(scene.Player.CanMove);
+			Assert.True(scene.Claire.transform.position.x > -8);
+			Engine.Run(1f);
+			Assert.Equal(new Vector3(50, 0, 1.5f), scene.Claire.transform.position);
+			Assert.True(doors[1].gameObject.activeInHierarchy);
+			Assert.False(doors[0].gameObject.activeInHierarchy);
+			Assert.Equal(Cutscene.CutsceneNumber.None, C.cutsceneNumber);
+			Assert.True(scene.Player.CanMove);
+			Assert.Equal(AudioManager.level.House, scene.Audio.Level);
+			AssertNoExceptions();
+		}
+
+		[Fact]
+		public void GlowerSceneRunsOnItsOwnClockShakesTheCameraAndMarksItselfDone()
+		{
+			InGame();
+			Engine.LoadScene(() =>
+			{
+				var locker = Obj("Locker", 30, null, typeof(MeshRenderer), typeof(HidingSpot)).GetComponent<HidingSpot>();
+				locker.Player = scene.Claire;
+				locker.SoundObject = Obj("LockerSound", 0, null, typeof(AudioSource));
+				C.FirstHide = locker.gameObject;
+				C.FirstHide.SetActive(false);
+				C.CutsceneGlower1 = Off("Glower", 40);
+				C.CutsceneGlower1.AddComponent<Anim>().AnimatedObject = Obj("GlowerBody", 40, C.CutsceneGlower1, typeof(MeshRenderer), typeof(Jitter));
+			});
+			Vector3 cameraAt = scene.MainCamera.transform.position;
+			Play(Cutscene.CutsceneNumber.Hospital_Glower1, 0);
+			Engine.Run(1.5f);
+			Assert.True(scene.Player.Hiding);
+			Assert.Equal(30f, scene.Claire.transform.position.x);
+			Assert.True(C.CutsceneGlower1.transform.position.x < 40);
+			Assert.NotEqual(cameraAt, scene.MainCamera.transform.position);
+			Assert.True(scene.GlitchCamera.activeSelf);
+			Engine.Run(7f);
+			Assert.Equal("克莱尔：那......那是什么? ", Text);
+			Assert.False(scene.Player.Hiding || C.CutsceneGlower1.activeSelf);
+			Assert.True(scene.Player.CanMove);
+			Engine.Run(2f);
+			Assert.False(C.CutsceneRunning);
+			Assert.Equal(1, scene.Save.Cutscenes[(int)Cutscene.CutsceneNumber.Hospital_Glower1]);
+			Assert.Equal(0, scene.Save.Cutscenes[0]);
+			AssertNoExceptions();
+		}
+
 		// --- W2 choices ---
 
 		[Fact]
