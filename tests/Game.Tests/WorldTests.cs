@@ -142,7 +142,7 @@ namespace Game.Tests
 			Assert.True(scene.DialogueHUD.activeSelf);
 			Engine.Run(4f);
 			Assert.Equal(0, C.DialogueNumber);
-			for (int i = 0; i < 11; i++) Press(i % 2 == 0 ? KeyCode.Space : KeyCode.Mouse0);
+			for (int i = 0; i < 11; i++) Press(KeyCode.Space);
 			Assert.Equal("克莱尔：我很快回来。我去买点咖啡。", Text);
 			Assert.Equal(AudioManager.level.Hospital0, scene.Audio.Level);
 			Assert.True(scene.Player.CanMove);
@@ -176,27 +176,29 @@ namespace Game.Tests
 			Assert.True(scene.Player.CanMove);
 			Assert.False(C.CutsceneRunning);
 
-			// A door that starts Ethan's scene on the far side; the scene shuts that door.
-			DoorTeleport[] doors = Doors();
-			doors[0].StartCutscene = true;
-			doors[0].CutsceneID = 2;
+			// Ethan's locked door starts his timed scene, which shuts the door.
+			DoorTeleport door = Doors()[0];
+			door.Locked = door.StartCutscene = true;
+			door.CutsceneID = 2;
+			door.WantItemID = 99;
 			C.EthanDoorObject = Off("EthanBehindTheDoor");
-			C.EthanDoorObject.transform.parent = doors[1].transform;
+			C.EthanDoorObject.transform.parent = door.transform;
 			Place(1);
 			Press(KeyCode.E);
-			Engine.Run(0.5f);
-			Assert.Equal(Cutscene.CutsceneNumber.EthanDoor, C.cutsceneNumber);
-			Assert.True(C.Timed);
-			Assert.False(doors[1].enabled);
-			int step = C.DialogueNumber;
+			Assert.Equal("克莱尔：伊桑，让我进去！！", Text);
+			Assert.True(C.Timed && door.Blocked);
+			Assert.False(door.enabled || door.Locked);
 			Press(KeyCode.Space);
 			Press(KeyCode.Mouse0);
-			Assert.Equal(step, C.DialogueNumber);
+			Engine.Run(2.8f);
+			Assert.Equal(0, C.DialogueNumber);
+			Engine.Run(0.2f);
+			Assert.Equal("克莱尔：伊桑，醒醒！", Text);
 			Engine.Run(3.5f);
-			Assert.Equal(step + 1, C.DialogueNumber);
-			Engine.Run(7f);
 			Assert.True(C.EthanDoorObject.activeSelf);
+			Engine.Run(3.5f);
 			Assert.False(C.CutsceneRunning);
+			Assert.Equal(new Vector3(1, 0, 0), scene.Claire.transform.position);
 			AssertNoExceptions();
 		}
 
