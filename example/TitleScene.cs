@@ -56,6 +56,13 @@ public class TitleScene
 		MainMenu.MenuButtonPressed();
 	}
 
+	/// <summary>Claire in game in the adult body, as a load ends (MainMenu.LoadGame), one frame on.</summary>
+	public void InGame()
+	{
+		MainMenu.LoadGame();
+		Engine.Step();
+	}
+
 	void Wire()
 	{
 		Prefabs = Obj("Prefabs", null, false);
@@ -82,6 +89,8 @@ public class TitleScene
 		MainCamera = Obj("MainCamera", null, true, typeof(Camera), typeof(CameraShake), typeof(Vignetting), typeof(NoiseEffect));
 		MainCamera.tag = "MainCamera";
 		MainCamera.transform.position = new Vector3(0, 2, -10);
+		// A flat 2D view: the flashlight aims at the mouse's point on it.
+		MainCamera.GetComponent<Camera>().orthographic = true;
 		TitleCamera = Obj("MenuCamera", null, true, typeof(Camera), typeof(CameraShake), typeof(BloomAndLensFlares), typeof(GlowEffect));
 		UICamera = Obj("UICamera", null, true, typeof(Camera));
 		GlitchCamera = Obj("GlitchCamera", null, false, typeof(Camera), typeof(GlitchTexture));
@@ -124,7 +133,8 @@ public class TitleScene
 		p.CurrentBattery = 1;
 		p.CanMoveLeft = p.CanMoveRight = true;
 		// The bodies: the adult one (MainClaire, with arms and the flashlight arm) and the young one.
-		p.ClaireCollider = Obj("ClaireCollider", Claire, true, typeof(BoxCollider));
+		p.ClaireCollider = Obj("ClaireCollider", Claire, true, typeof(BoxCollider), typeof(MainCollider));
+		p.ClaireCollider.GetComponent<MainCollider>().Claire = Claire;
 		p.ClaireCollider.tag = "ClaireGraphic";
 		p.MainClaire = Sprite("MainClaire", Claire);
 		p.AnimationBody = Sprite("AnimationBody", p.MainClaire);
@@ -162,7 +172,8 @@ public class TitleScene
 		{
 			InvButtons[i] = Obj("InvButton" + i, p.InventoryScreen, true, typeof(BoxCollider), typeof(UIButtonColor), typeof(InventoryButton));
 			InventoryButton b = InvButtons[i].GetComponent<InventoryButton>();
-			b.InventoryNumber = i;
+			b.InventoryNumber = i + 1;
+			b.ItemNumber = -1;
 			b.Claire = Claire;
 			b.ItemButton = true;
 			b.ObjectGraphic = Sprite("Graphic", InvButtons[i]);
@@ -173,14 +184,19 @@ public class TitleScene
 			Art(b);
 		}
 		p.InvButtons = InvButtons;
-		p.InvID = Zeros(12);
+		// An empty inventory (-1 in each slot) and no notes found.
+		p.InvID = Enumerable.Repeat(-1, 12).ToList();
+		p.Notes = Zeros(18);
 		p.InvCount = Zeros(12);
 
 		Each(p, Sound, "HeartbeatSFX", "HeartbeatSFX2", "FlashlightSFX", "LighterSFX", "LighterSFX2", "LandingSound", "JumpingSound_Kid", "JumpingSound_Adult", "ItemNote", "ItemGet", "ItemFail", "PhoneRinger");
 		p.HitEffect = Obj("HitEffect", Prefabs);
 		p.FlarePrefab = Obj("Flare", Prefabs, true, typeof(FlareObject), typeof(Rigidbody), typeof(BoxCollider));
+		// The flare flies left at its own speed (Throw turns it for the right); the bait flies as a flare does.
+		p.FlarePrefab.GetComponent<FlareObject>().Speed = -10;
 		p.Flashbang = Obj("Flashbang", Prefabs, true, typeof(FlareObject), typeof(Rigidbody), typeof(BoxCollider));
-		p.BaitPrefab = Obj("BaitPrefab", Prefabs, true, typeof(Bait), typeof(Rigidbody), typeof(BoxCollider));
+		p.BaitPrefab = Obj("BaitPrefab", Prefabs, true, typeof(FlareObject), typeof(Bait), typeof(Rigidbody), typeof(BoxCollider));
+		p.BaitPrefab.GetComponent<Bait>().BaitLifetime = 10;
 		// The dog, off until a level brings it; its body is a flipbook.
 		p.Dog = Dog = Obj("Anubis", null, false, typeof(Dog));
 		Dog dog = Dog.GetComponent<Dog>();
@@ -314,6 +330,7 @@ public class TitleScene
 		m.audioListener = AudioPlayer.transform;
 		// The key bindings the first run writes as labels.
 		m.KeyThrow = KeyCode.Mouse1;
+		m.KeyThrow2 = KeyCode.Mouse2; // flashbang and bait, a binding with no label
 		m.KeySprint = KeyCode.LeftAlt;
 		m.KeyJump = KeyCode.Space;
 		m.KeyPush = KeyCode.Q;

@@ -232,6 +232,7 @@ public class Dragged : MonoBehaviour {
 			if (CutsceneID == 0)
 			{
 				Player.GetComponent<MainCharacter>().currentState = MainCharacter.CurrentState.Idle;
+				Player.GetComponent<MainCharacter>().CanMove = true;
 				Player.GetComponent<ClaireAnim>().OtherClaire.renderer.material.mainTexture = Player.GetComponent<ClaireAnim>().idle_F1[0];
 			}
 			

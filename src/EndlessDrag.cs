@@ -195,6 +195,7 @@ public class EndlessDrag : MonoBehaviour
 			if (RequireClick && DragClick <= 0)
 			{
 				EndDrag();
+				return;
 			}
 			if (DragTo == 3)
 			{

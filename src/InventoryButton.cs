@@ -132,6 +132,12 @@ public class InventoryButton : MonoBehaviour {
 			Claire.GetComponent<MainCharacter>().Dragging = false;
 			Claire.GetComponent<MainCharacter>().ItemDragged = false;
 		}
+		// The character's lists take the slots as they now are, so UpdateInventory keeps the move.
+		for (int i = 0; i < 12; i++)
+		{
+			Claire.GetComponent<MainCharacter>().InvID[i] = Claire.GetComponent<MainCharacter>().InvButtons[i].GetComponent<InventoryButton>().ItemNumber;
+			Claire.GetComponent<MainCharacter>().InvCount[i] = Claire.GetComponent<MainCharacter>().InvButtons[i].GetComponent<InventoryButton>().ItemCount;
+		}
 		// Icons and texts are refreshed whichever branch ran.
 		CheckIcons();
 		ItemData();

@@ -455,7 +455,7 @@ transform.position = new Vector3 (transform.position.x, PosY, PosZ);
 				}
 			}
 			
-			if(currentState == CurrentState.CrawlingIdle)
+			if(currentState == CurrentState.CrawlingIdle || currentState == CurrentState.Crawling)
 			{
 				currentState = CurrentState.Crawling;
 	
@@ -498,7 +498,7 @@ transform.position = new Vector3 (transform.position.x, PosY, PosZ);
 				}
 			}
 			
-			if(currentState == CurrentState.CrawlingIdle)
+			if(currentState == CurrentState.CrawlingIdle || currentState == CurrentState.Crawling)
 			{
 				currentState = CurrentState.Crawling;
 				
@@ -2404,8 +2404,8 @@ EscapeScreen.SetActive(false);
 	CheckPos();
 		
 	// Any frame with no horizontal change forces Idle, overriding states set earlier this frame
-	// such as Running or Pushing.
-	if(CurrentPos.x == LastPos.x)
+	// such as Running or Pushing; a crawl at rest stays a crawl.
+	if(CurrentPos.x == LastPos.x && currentState != CurrentState.CrawlingIdle)
 	{
 			
 			currentState = CurrentState.Idle;
