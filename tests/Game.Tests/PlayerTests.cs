@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static TitleScene;
 
 namespace Game.Tests
 {
@@ -55,7 +56,6 @@ namespace Game.Tests
 			return Place<ItemContainer>(x, 0, c => { c.Claire = scene.Claire; c.ItemText = scene.Cutscene.DialogueText; c.itemType = type; c.Note = type == ItemContainer.ItemType.Note; c.ContainerID = id; c.Count = 1; c.Item = c.gameObject; }, typeof(MeshRenderer));
 		}
 
-		static void Press(KeyCode key) { Input.SetKey(key, true); Engine.Step(); Input.SetKey(key, false); Engine.Step(); }
 		static void Hold(KeyCode key, float seconds) { Input.SetKey(key, true); Engine.Run(seconds); Input.SetKey(key, false); }
 		int Clones(string prefab) { return scene.Claire.transform.Cast<Transform>().Count(t => t.name == prefab + "(Clone)"); }
 		InventoryButton Slot(int i) { return scene.InvButtons[i].GetComponent<InventoryButton>(); }

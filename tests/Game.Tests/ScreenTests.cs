@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static TitleScene;
 
 namespace Game.Tests
 {
@@ -14,14 +15,6 @@ namespace Game.Tests
 			scene.MainMenu.LoadGame();
 			Engine.Step();
 			return scene;
-		}
-
-		static void Press(KeyCode key)
-		{
-			Input.SetKey(key, true);
-			Engine.Step();
-			Input.SetKey(key, false);
-			Engine.Step();
 		}
 
 		static void WalkRight(TitleScene scene, float untilX)

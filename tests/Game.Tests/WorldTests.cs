@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using Xunit;
+using static TitleScene;
 
 namespace Game.Tests
 {
@@ -27,14 +28,6 @@ namespace Game.Tests
 			ToInBedChoice();
 			Press(KeyCode.Alpha3);
 			Engine.Run(2f);
-		}
-
-		static void Press(KeyCode key)
-		{
-			Input.SetKey(key, true);
-			Engine.Step();
-			Input.SetKey(key, false);
-			Engine.Step();
 		}
 
 		void Place(float x) { scene.Claire.transform.position = new Vector3(x, 0, 0); }
