@@ -4,7 +4,7 @@ namespace UnityEngine
 {
 	public class AudioClip : Object
 	{
-		public float length { get; set; } = 1f;
+		public float length { get; } = 1f;
 	}
 
 	public class AudioSource : Behaviour
@@ -13,7 +13,6 @@ namespace UnityEngine
 		public float volume = 1f;
 		public float pitch = 1f;
 		public bool loop;
-		public bool mute;
 		public bool playOnAwake = true;
 		public float time;
 		internal bool awokenSource;
@@ -22,9 +21,6 @@ namespace UnityEngine
 		public bool isPlaying { get { return playing; } }
 		public void Play() { playing = clip != null; time = 0; }
 		public void Stop() { playing = false; time = 0; }
-		public void Pause() { playing = false; }
-		public void PlayOneShot(AudioClip c) { }
-		public void PlayOneShot(AudioClip c, float volumeScale) { }
 
 		// As Unity does: switching a source off stops it; switching it on again plays it when it plays on awake.
 		internal override void EnabledChanged()

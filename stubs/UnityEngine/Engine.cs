@@ -20,7 +20,6 @@ namespace UnityEngine
 		public static readonly List<string> Log = new List<string>();
 		/// <summary>Exceptions thrown by scripts: logged as Unity does, and the frame went on.</summary>
 		public static readonly List<Exception> Exceptions = new List<Exception>();
-		public static int FrameCount { get; private set; }
 
 		/// <summary>While true (building a scene), Awake waits; when set false, every active object's
 		/// components are woken in the order they were created, as a loaded scene's are.</summary>
@@ -52,7 +51,6 @@ namespace UnityEngine
 			Log.Clear();
 			Exceptions.Clear();
 			loading = false;
-			FrameCount = 0;
 			Time.Reset();
 			Input.Reset();
 			Application.Reset();
@@ -75,7 +73,6 @@ namespace UnityEngine
 		public static void Step(float deltaTime = 1f / 60f)
 		{
 			Time.Advance(deltaTime);
-			FrameCount++;
 			List<MonoBehaviour> live = Behaviours();
 			foreach (MonoBehaviour b in live)
 				if (!b.started && Runs(b)) { b.started = true; Invoke(b, "Start", null); }

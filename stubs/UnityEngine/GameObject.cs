@@ -11,7 +11,6 @@ namespace UnityEngine
 		bool activeSelfField = true;
 		string tagField = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -28,7 +27,7 @@ namespace UnityEngine
 		public bool activeSelf { get { return activeSelfField; } }
 		public bool activeInHierarchy { get { return activeSelfField && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		// The Unity 4 legacy property.
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
+		public bool active { get { return activeInHierarchy; } }
 
 		public void SetActive(bool value)
 		{
@@ -75,18 +74,6 @@ namespace UnityEngine
 			return null;
 		}
 		public T[] GetComponents<T>() where T : Component { return components.Where(c => !c.destroyed).OfType<T>().ToArray(); }
-		public T GetComponentInChildren<T>() where T : Component
-		{
-			if (!activeInHierarchy) return null;
-			T own = GetComponent<T>();
-			if (own != null) return own;
-			foreach (Transform child in transform.children)
-			{
-				T found = child.gameObject.GetComponentInChildren<T>();
-				if (found != null) return found;
-			}
-			return null;
-		}
 
 		// Calls the method on every script of an active object; a one-parameter method gets the value.
 		public void SendMessage(string methodName) { SendMessage(methodName, null); }
@@ -100,7 +87,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Light light { get { return GetComponent<Light>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 
@@ -127,17 +113,12 @@ namespace UnityEngine
 		public override string name { get { return gameObjectField.name; } set { gameObjectField.name = value; } }
 
 		public T GetComponent<T>() where T : Component { return gameObjectField.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObjectField.GetComponent(type); }
-		public T[] GetComponents<T>() where T : Component { return gameObjectField.GetComponents<T>(); }
-		public T GetComponentInChildren<T>() where T : Component { return gameObjectField.GetComponentInChildren<T>(); }
 		public bool CompareTag(string tag) { return gameObjectField.CompareTag(tag); }
 		public void SendMessage(string methodName) { gameObjectField.SendMessage(methodName, null); }
 		public void SendMessage(string methodName, object value) { gameObjectField.SendMessage(methodName, value); }
 
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public Light light { get { return GetComponent<Light>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 
@@ -160,6 +141,5 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool awoken, started;
-		public static void print(object message) { Debug.Log(message); }
 	}
 }

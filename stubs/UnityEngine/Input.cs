@@ -8,40 +8,35 @@ namespace UnityEngine
 	{
 		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
 		static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
-		static readonly HashSet<KeyCode> up = new HashSet<KeyCode>();
 		static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		static readonly HashSet<string> buttons = new HashSet<string>();
-		static readonly HashSet<string> buttonsDown = new HashSet<string>();
 
 		public static Vector3 mousePosition { get; set; }
 
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
 		public static float GetAxisRaw(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0f; }
-		public static float GetAxis(string axisName) { return GetAxisRaw(axisName); }
 		public static bool GetButton(string buttonName) { return buttons.Contains(buttonName); }
-		public static bool GetButtonDown(string buttonName) { return buttonsDown.Contains(buttonName); }
 
 		/// <summary>Host: presses or releases a key; a press counts as "down" for the next frame.</summary>
 		public static void SetKey(KeyCode key, bool pressed)
 		{
 			if (pressed && held.Add(key)) down.Add(key);
-			if (!pressed && held.Remove(key)) up.Add(key);
+			if (!pressed) held.Remove(key);
 		}
 		/// <summary>Host: sets an axis of the game's Input settings by name.</summary>
 		public static void SetAxis(string axisName, float value) { axes[axisName] = value; }
 		/// <summary>Host: holds or releases a named button.</summary>
 		public static void SetButton(string buttonName, bool pressed)
 		{
-			if (pressed && buttons.Add(buttonName)) buttonsDown.Add(buttonName);
+			if (pressed) buttons.Add(buttonName);
 			if (!pressed) buttons.Remove(buttonName);
 		}
 
-		internal static void EndFrame() { down.Clear(); up.Clear(); buttonsDown.Clear(); }
+		internal static void EndFrame() { down.Clear(); }
 		internal static void Reset()
 		{
-			held.Clear(); down.Clear(); up.Clear(); axes.Clear(); buttons.Clear(); buttonsDown.Clear();
+			held.Clear(); down.Clear(); axes.Clear(); buttons.Clear();
 			mousePosition = Vector3.zero;
 		}
 	}
@@ -53,9 +48,7 @@ namespace UnityEngine
 		public static Event current { get; set; }
 		public EventType type;
 		public KeyCode keyCode;
-		public int button;
 		public bool isKey { get { return type == EventType.KeyDown || type == EventType.KeyUp; } }
-		public bool isMouse { get { return type == EventType.MouseDown || type == EventType.MouseUp || type == EventType.MouseMove || type == EventType.MouseDrag; } }
 	}
 
 	public enum KeyCode

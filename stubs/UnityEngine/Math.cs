@@ -7,13 +7,7 @@ namespace UnityEngine
 	{
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
-		public static Vector2 zero { get { return new Vector2(0, 0); } }
-		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
-		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
-		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-		public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
-		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 		public override string ToString() { return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ")"; }
 	}
 
@@ -21,7 +15,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) { this.x = x; this.y = y; z = 0; }
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
@@ -34,18 +27,11 @@ namespace UnityEngine
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
 		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-		public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
-		public static Vector3 MoveTowards(Vector3 a, Vector3 b, float maxDelta)
-		{
-			Vector3 d = b - a; float m = d.magnitude;
-			return m <= maxDelta || m == 0 ? b : a + d / m * maxDelta;
-		}
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator *(float d, Vector3 a) { return a * d; }
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
@@ -134,7 +120,6 @@ namespace UnityEngine
 			}
 			return q;
 		}
-		public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
 
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
@@ -158,22 +143,9 @@ namespace UnityEngine
 	{
 		public float r, g, b, a;
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public Color(float r, float g, float b) : this(r, g, b, 1f) { }
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
-		public static Color black { get { return new Color(0, 0, 0, 1); } }
 		public static Color red { get { return new Color(1, 0, 0, 1); } }
-		public static Color green { get { return new Color(0, 1, 0, 1); } }
-		public static Color blue { get { return new Color(0, 0, 1, 1); } }
 		public static Color yellow { get { return new Color(1, 0.92156863f, 0.015686275f, 1); } }
-		public static Color grey { get { return new Color(0.5f, 0.5f, 0.5f, 1); } }
-		public static Color gray { get { return grey; } }
-		public static Color clear { get { return new Color(0, 0, 0, 0); } }
-		public static Color Lerp(Color a, Color b, float t)
-		{
-			t = Mathf.Clamp01(t);
-			return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
-		}
-		public static Color operator *(Color c, float d) { return new Color(c.r * d, c.g * d, c.b * d, c.a * d); }
 		public static bool operator ==(Color x, Color y) { return Math.Abs(x.r - y.r) < 1e-5f && Math.Abs(x.g - y.g) < 1e-5f && Math.Abs(x.b - y.b) < 1e-5f && Math.Abs(x.a - y.a) < 1e-5f; }
 		public static bool operator !=(Color x, Color y) { return !(x == y); }
 		public override bool Equals(object o) { return o is Color && this == (Color)o; }
@@ -197,27 +169,16 @@ namespace UnityEngine
 		public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01(float v) { return Clamp(v, 0f, 1f); }
 		public static float Round(float v) { return (float)Math.Round(v, MidpointRounding.ToEven); }
-		public static int RoundToInt(float v) { return (int)Math.Round(v, MidpointRounding.ToEven); }
-		public static int FloorToInt(float v) { return (int)Math.Floor(v); }
-		public static float Floor(float v) { return (float)Math.Floor(v); }
 		public static float Abs(float v) { return Math.Abs(v); }
-		public static float Min(float a, float b) { return a < b ? a : b; }
-		public static float Max(float a, float b) { return a > b ? a : b; }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Cos(float f) { return (float)Math.Cos(f); }
-		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
-		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
-		public static float MoveTowards(float a, float b, float maxDelta) { return Math.Abs(b - a) <= maxDelta ? b : a + Math.Sign(b - a) * maxDelta; }
-		public static float PingPong(float t, float length) { t %= 2 * length; if (t < 0) t += 2 * length; return length - Math.Abs(t - length); }
 	}
 
 	public static class Random
 	{
 		static System.Random rng = new System.Random();
 		public static int seed { set { rng = new System.Random(value); } }
-		public static void InitState(int s) { seed = s; }
-		public static float value { get { return (float)rng.NextDouble(); } }
 		// int: max exclusive (max itself when min >= max); float: both ends inclusive.
 		public static int Range(int min, int max) { return min >= max ? min : rng.Next(min, max); }
 		public static float Range(float min, float max) { double t = rng.Next(0, int.MaxValue) / (double)(int.MaxValue - 1); return (float)(min + (max - min) * t); }

@@ -43,8 +43,6 @@ namespace UnityEngine
 			return copy;
 		}
 
-		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-
 		// Copies the object with its children and components. Serialized (public) field values are
 		// copied; references into the copied tree point at the copies. Awake runs before it returns.
 		public static Object Instantiate(Object original)

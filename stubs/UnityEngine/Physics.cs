@@ -26,7 +26,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public GameObject gameObject { get { return collider == null ? null : collider.gameObject; } }
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
 		public Collision(Collider collider) { this.collider = collider; }
 	}
 
@@ -39,7 +38,6 @@ namespace UnityEngine
 		public bool isKinematic;
 		public float mass = 1f;
 
-		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
 			float dt = Time.deltaTime;
@@ -48,7 +46,6 @@ namespace UnityEngine
 			else if (mode == ForceMode.Impulse) velocity += force / mass;
 			else velocity += force;
 		}
-		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
 
 		internal void Simulate(float dt)
 		{
@@ -69,23 +66,13 @@ namespace UnityEngine
 		public Vector3 point;
 		public float distance;
 		public Collider collider;
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
 	public static class Physics
 	{
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-		static readonly HashSet<KeyValuePair<Collider, Collider>> ignored = new HashSet<KeyValuePair<Collider, Collider>>();
 
-		public static void IgnoreCollision(Collider a, Collider b) { IgnoreCollision(a, b, true); }
-		public static void IgnoreCollision(Collider a, Collider b, bool ignore)
-		{
-			var pair = new KeyValuePair<Collider, Collider>(a, b);
-			var back = new KeyValuePair<Collider, Collider>(b, a);
-			if (ignore) { ignored.Add(pair); ignored.Add(back); }
-			else { ignored.Remove(pair); ignored.Remove(back); }
-		}
-		public static bool GetIgnoreCollision(Collider a, Collider b) { return ignored.Contains(new KeyValuePair<Collider, Collider>(a, b)); }
+		public static void IgnoreCollision(Collider a, Collider b) { }
 
 		// Marches along the ray against the enabled box colliders of active objects.
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance)
@@ -105,19 +92,14 @@ namespace UnityEngine
 			}
 			return false;
 		}
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) { return Raycast(origin, direction, out hit, Mathf.Infinity); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance) { RaycastHit h; return Raycast(origin, direction, out h, distance); }
-		public static bool Raycast(Ray ray, out RaycastHit hit, float distance) { return Raycast(ray.origin, ray.direction, out hit, distance); }
 		public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray.origin, ray.direction, out hit, Mathf.Infinity); }
 
-		internal static void Reset() { ignored.Clear(); gravity = new Vector3(0, -9.81f, 0); }
+		internal static void Reset() { gravity = new Vector3(0, -9.81f, 0); }
 	}
 
 	/// <summary>The legacy particle system: emission values are kept, nothing is drawn.</summary>
 	public class ParticleEmitter : Component
 	{
-		public bool emit = true;
-		public bool enabled = true;
 		public float minEmission = 50f;
 		public float maxEmission = 50f;
 	}

@@ -6,14 +6,8 @@ namespace UnityEngine
 {
 	public class Texture : Object
 	{
-		public int width { get; set; }
-		public int height { get; set; }
 		public Texture() { }
 		public Texture(string name) { this.name = name; }
-	}
-	public class Texture2D : Texture
-	{
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
 	}
 	public class RenderTexture : Texture { }
 	public class Font : Object { }
@@ -81,7 +75,6 @@ namespace UnityEngine
 		public Font font;
 		public int fontSize;
 		public TextAnchor anchor;
-		public Color color = Color.white;
 	}
 
 	public class Light : Behaviour
@@ -89,7 +82,6 @@ namespace UnityEngine
 		public float intensity = 1f;
 		public float range = 10f;
 		public float spotAngle = 30f;
-		public Color color = Color.white;
 	}
 
 	public class Camera : Behaviour
@@ -110,15 +102,10 @@ namespace UnityEngine
 
 	public class GUIContent
 	{
-		public string text = "";
-		public GUIContent() { }
-		public GUIContent(string text) { this.text = text; }
 	}
 
 	public class GUIStyle
 	{
-		public int fontSize;
-		public TextAnchor alignment;
 	}
 
 	/// <summary>Immediate-mode GUI: what was drawn this frame is listed for the host.</summary>

@@ -52,8 +52,6 @@ namespace UnityEngine
 	{
 		public static void Log(object message) { Engine.Log.Add(message == null ? "Null" : message.ToString()); }
 		public static void LogWarning(object message) { Log(message); }
-		public static void LogError(object message) { Log(message); }
-		public static void LogException(Exception e) { Engine.LogException(e); }
 	}
 
 	/// <summary>Values kept as text and saved to a file (PlayerPrefs.Path, by default "playerprefs.prefs"
@@ -109,8 +107,6 @@ namespace UnityEngine
 		// The value of a key set as the given type ('i', 'f' or 's'), else null.
 		static string Get(string key, char type) { string v; return Values.TryGetValue(key, out v) && v.Length > 0 && v[0] == type ? v.Substring(1) : null; }
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { dirty |= Values.Remove(key); }
-		public static void DeleteAll() { Values.Clear(); dirty = true; }
 
 		public static void Save()
 		{

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum Space { World, Self }
+	public enum Space { Self = 1 }
 
 	public class Transform : Component, IEnumerable
 	{
@@ -29,7 +29,7 @@ namespace UnityEngine
 			get { return parentField == null ? localRotationField : parentField.rotation * localRotationField; }
 			set { localRotationField = parentField == null ? value : Quaternion.Inverse(parentField.rotation) * value; }
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 		public Vector3 lossyScale { get { return parentField == null ? localScaleField : Vector3.Scale(parentField.lossyScale, localScaleField); } }
 
 		// Setting the parent keeps the world position, rotation and scale, as in Unity.
@@ -57,7 +57,6 @@ namespace UnityEngine
 		}
 		static float Div(float a, float b) { return b == 0 ? 0 : a / b; }
 
-		public Transform root { get { return parentField == null ? this : parentField.root; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 		public Transform Find(string name)
@@ -77,15 +76,12 @@ namespace UnityEngine
 			Vector3 v = Quaternion.Inverse(rotation) * (p - position), s = lossyScale;
 			return new Vector3(Div(v.x, s.x), Div(v.y, s.y), Div(v.z, s.z));
 		}
-		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 
 		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
 		public void Translate(Vector3 translation, Space relativeTo)
 		{
 			position += relativeTo == Space.Self ? rotation * translation : translation;
 		}
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
-		public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
 
 		public void Rotate(Vector3 eulerAngles) { Rotate(eulerAngles, Space.Self); }
 		public void Rotate(Vector3 eulerAngles, Space relativeTo)
@@ -94,8 +90,6 @@ namespace UnityEngine
 			if (relativeTo == Space.Self) localRotationField = localRotationField * q;
 			else rotation = q * rotation;
 		}
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
-		public void Rotate(float x, float y, float z, Space relativeTo) { Rotate(new Vector3(x, y, z), relativeTo); }
 
 		public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
 		public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
