@@ -23,14 +23,12 @@ public class InvGameItem
 		Legendary,
 	}
 
-	public int id;
 	public InvBaseItem baseItem;
 	public Quality quality;
 	public int itemLevel;
 
 	public InvGameItem (int id, InvBaseItem bi)
 	{
-		this.id = id;
 		baseItem = bi;
 	}
 }
