@@ -63,6 +63,8 @@ namespace UnityEngine
 
 	public struct RaycastHit
 	{
+		public Vector3 point;
+		public float distance;
 		public Collider collider;
 	}
 
@@ -86,7 +88,7 @@ namespace UnityEngine
 			{
 				Vector3 p = origin + d * t;
 				foreach (BoxCollider b in boxes)
-					if (b.Contains(p)) { hit.collider = b; return true; }
+					if (b.Contains(p)) { hit.point = p; hit.distance = t; hit.collider = b; return true; }
 			}
 			return false;
 		}

@@ -18,7 +18,7 @@ namespace UnityEngine
 
 	public struct Resolution
 	{
-		public int width, height;
+		public int width, height, refreshRate;
 	}
 
 	public static class Screen
@@ -32,7 +32,7 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			SetResolution(1280, 720, true);
-			resolutions = new[] { new Resolution { width = 1024, height = 768 }, new Resolution { width = 1280, height = 720 }, new Resolution { width = 1920, height = 1080 } };
+			resolutions = new[] { new Resolution { width = 1024, height = 768, refreshRate = 60 }, new Resolution { width = 1280, height = 720, refreshRate = 60 }, new Resolution { width = 1920, height = 1080, refreshRate = 60 } };
 		}
 		static Screen() { Reset(); }
 	}

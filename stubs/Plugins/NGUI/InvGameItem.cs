@@ -23,12 +23,14 @@ public class InvGameItem
 		Legendary,
 	}
 
+	public int id;
 	public InvBaseItem baseItem;
 	public Quality quality;
 	public int itemLevel;
 
 	public InvGameItem (int id, InvBaseItem bi)
 	{
+		this.id = id;
 		baseItem = bi;
 	}
 }
