@@ -72,6 +72,7 @@ namespace UnityEngine
 	{
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 
+		// No collisions are solved here, so there is nothing to keep apart.
 		public static void IgnoreCollision(Collider a, Collider b) { }
 
 		// Marches along the ray against the enabled box colliders of active objects.
