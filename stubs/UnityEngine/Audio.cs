@@ -15,7 +15,6 @@ namespace UnityEngine
 		public bool loop;
 		public bool playOnAwake = true;
 		public float time;
-		internal bool awokenSource;
 		bool playing;
 
 		public bool isPlaying { get { return playing; } }

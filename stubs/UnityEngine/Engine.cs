@@ -109,7 +109,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects)
 				if (go.activeInHierarchy)
 					foreach (Component c in go.components)
-						if (c is MonoBehaviour && ((MonoBehaviour)c).awoken && !c.destroyed) list.Add((MonoBehaviour)c);
+						if (c is MonoBehaviour && c.awoken && !c.destroyed) list.Add((MonoBehaviour)c);
 			return list;
 		}
 
@@ -118,10 +118,11 @@ namespace UnityEngine
 
 		internal static void Awake(Component c)
 		{
-			var b = c as MonoBehaviour;
-			if (b != null && !b.awoken) { b.awoken = true; Invoke(b, "Awake", null); }
+			if (c.awoken) return;
+			c.awoken = true;
+			if (c is MonoBehaviour) Invoke((MonoBehaviour)c, "Awake", null);
 			var source = c as AudioSource;
-			if (source != null && !source.awokenSource) { source.awokenSource = true; if (source.playOnAwake && source.clip != null) source.Play(); }
+			if (source != null && source.playOnAwake) source.Play();
 		}
 
 		internal static void AwakeTree(GameObject go)

@@ -107,6 +107,8 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		internal GameObject gameObjectField;
+		// Woken once; declared here so Instantiate's copy of an engine component is not.
+		internal bool awoken;
 		public GameObject gameObject { get { return gameObjectField; } }
 		public Transform transform { get { return gameObjectField.transform; } }
 		public string tag { get { return gameObjectField.tag; } set { gameObjectField.tag = value; } }
@@ -140,6 +142,6 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		internal bool awoken, started;
+		internal bool started;
 	}
 }
