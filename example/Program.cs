@@ -2,6 +2,7 @@
 // frames, presses keys and clicks as an NGUI button does, and prints what the scripts show.
 using System;
 using UnityEngine;
+using static TitleScene;
 
 public static class Program
 {
@@ -66,14 +67,6 @@ public static class Program
 	{
 		Engine.Reset();
 		scene = TitleScene.Build();
-	}
-
-	static void Press(KeyCode key)
-	{
-		Input.SetKey(key, true);
-		Engine.Step();
-		Input.SetKey(key, false);
-		Engine.Step();
 	}
 
 	static int reported;

@@ -60,12 +60,18 @@ public class TitleScene
 	/// the InBed lines on Space until its choice, and its choice 3 (out of bed).</summary>
 	public void NewGame(int difficultyId)
 	{
+		ToInBedChoice(difficultyId);
+		Press(KeyCode.Alpha3);
+	}
+
+	/// <summary>New game and a difficulty (MenuID 5-7), then the InBed lines on Space until its choice.</summary>
+	public void ToInBedChoice(int difficultyId)
+	{
 		Engine.Step();
 		Click(1);
 		Click(difficultyId);
 		Engine.Run(2f);
 		for (int i = 0; i < 40 && !Cutscene.DialogueOption; i++) Press(KeyCode.Space);
-		Press(KeyCode.Alpha3);
 	}
 
 	/// <summary>A key held for one frame, released the next.</summary>

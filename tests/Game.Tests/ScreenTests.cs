@@ -12,8 +12,7 @@ namespace Game.Tests
 		{
 			TitleScene scene = TitleScene.Build();
 			Engine.Step();
-			scene.MainMenu.LoadGame();
-			Engine.Step();
+			scene.InGame();
 			return scene;
 		}
 

@@ -15,10 +15,7 @@ namespace Game.Tests
 		void ToInBedChoice()
 		{
 			scene = TitleScene.Build();
-			scene.Click(1);
-			scene.Click(5);
-			Engine.Run(2f);
-			for (int i = 0; i < 40 && !C.DialogueOption; i++) Press(KeyCode.Space);
+			scene.ToInBedChoice(5);
 			Engine.Step();
 		}
 
