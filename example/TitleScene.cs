@@ -388,7 +388,7 @@ public class TitleScene
 		m.M_Controls = ControlsPanel = Obj("M_Controls", OptionsPanel, false);
 		m.M_ControlsKeyboard = KeyboardPanel = Obj("M_ControlsKeyboard", ControlsPanel, false);
 		m.M_ControlsController = ControllerPanel = Obj("M_ControlsController", ControlsPanel, false);
-		m.M_Video = VideoPanel = Obj("M_Video", OptionsPanel, false);
+		m.M_Video = VideoPanel = Obj("M_Video", TitleMenus, false);
 		m.M_Sound = m.AudioMenu = SoundPanel = Obj("M_Sound", OptionsPanel, false);
 		m.M_Escape = EscapePanel = Obj("M_Escape", TitleMenus, false);
 		Each(m, n => Label(n, KeyboardPanel, false), "keyInteract", "keyJump", "keySprint", "keyUse", "keyLight", "keyInventory", "keyMap", "keyNotes", "keySkill", "keyEscape");

@@ -234,10 +234,10 @@ public class Cutscene : MonoBehaviour {
 			}
 			if (DialogueSelected == 2 && GetComponent<SaveData>().HighestNumber >= 1) {
 				GetComponent<MainCharacter>().MainCamera.GetComponent<CameraShake>().WhiteFade();
-				// Creating a new save moves the player to the next slot number and raises the
-				// highest slot with it, so the two stay equal after this choice.
-				GetComponent<SaveData>().PlayerNumber++;
+				// Creating a new save raises the highest slot number and moves the player to it,
+				// so the two are equal after this choice.
 				GetComponent<SaveData>().HighestNumber++;
+				GetComponent<SaveData>().PlayerNumber = GetComponent<SaveData>().HighestNumber;
 				GetComponent<SaveData>().DataSave();
 				DialogueText.text = "已创建新存档。";
 				Debug.Log("正在保存新数据。HighestNumber:"+GetComponent<SaveData>().HighestNumber+" PlayerNumber: "+GetComponent<SaveData>().PlayerNumber);

@@ -533,6 +533,8 @@ public class MainMenu : MonoBehaviour {
 	/// </summary>
 	void StartNewGame()
 	{
+		Claire.GetComponent<MainCharacter>().Difficulty = PlayerPrefs.GetInt("Difficulty");
+		Claire.GetComponent<MainCharacter>().difficulty = (MainCharacter.GameDifficulty)PlayerPrefs.GetInt("Difficulty");
 		world.MasterLevels[2].SetActive(true);
 		
 		GameStarted = true;
@@ -544,8 +546,6 @@ public class MainMenu : MonoBehaviour {
 		Claire.GetComponent<Cutscene>().cutsceneNumber = Cutscene.CutsceneNumber.InBed;
 		Claire.GetComponent<Cutscene>().DialogueNumber = -15;
 		Claire.GetComponent<MainCharacter>().currentMenu = MainCharacter.CurrentMenu.None;
-		Claire.GetComponent<MainCharacter>().Difficulty = PlayerPrefs.GetInt("Difficulty");
-		Claire.GetComponent<MainCharacter>().difficulty = (MainCharacter.GameDifficulty)PlayerPrefs.GetInt("Difficulty");
 	}
 	
 	void StartGame2()
@@ -1604,6 +1604,7 @@ public class MainMenu : MonoBehaviour {
 			{
 			M_Load.SetActiveRecursively(false);
 			M_Difficulty.SetActiveRecursively(false);
+			M_Options.SetActiveRecursively(false);
 			M_Controls.SetActive(false);
 			M_Video.SetActiveRecursively(false);
 			M_Sound.SetActiveRecursively(false);

@@ -11,9 +11,10 @@ namespace Game.Tests
 		public EnemyTests() { scene = TitleScene.Build(); }
 
 		// An enemy as a level holds it: off until the level turns it on, then Awake reads the player.
-		Enemy Spawn(float x, Enemy.State state = Enemy.State.Patrol, int id = 1, bool boss = false)
+		Enemy Spawn(float x, Enemy.State state = Enemy.State.Patrol, int id = 1, bool boss = false, GameObject level = null)
 		{
 			var go = new GameObject("Enemy");
+			if (level != null) go.transform.parent = level.transform;
 			go.SetActive(false);
 			go.tag = "Enemy";
 			go.transform.position = new Vector3(x, 0, 0);
@@ -271,6 +272,15 @@ namespace Game.Tests
 			Engine.Step();
 			Assert.Equal(0f, nightmareBoss.StunTime);
 			Assert.Equal(Enemy.State.Still, nightmareBoss.state);
+			AssertNoExceptions();
+		}
+
+		[Fact]
+		public void AnEnemyInTheNewGameLevelWakesScaledForTheChosenDifficulty()
+		{
+			Enemy e = Spawn(40, Enemy.State.Still, level: scene.House);
+			scene.NewGame(7);
+			Assert.Equal(new[] { 3f, 16f }, new[] { e.Damage, e.Health });
 			AssertNoExceptions();
 		}
 

@@ -120,6 +120,7 @@ namespace Game.Tests
 
 			// Back at the main buttons the stick moves MenuID one step per push.
 			TitleScene.Press(KeyCode.Escape);
+			Assert.False(scene.OptionsPanel.activeInHierarchy);
 			foreach (float y in new[] { -1f, -1f }) { Input.SetAxis("Y轴 ", y); Engine.Step(); }
 			Assert.Equal(2, scene.MainMenu.MenuID);
 			foreach (float y in new[] { 0f, -1f }) { Input.SetAxis("Y轴 ", y); Engine.Step(); }
@@ -281,7 +282,7 @@ namespace Game.Tests
 			m.SliderBrightness.GetComponent<UISlider>().value = 0.5f;
 			Engine.Step();
 			Engine.Step();
-			Assert.True(scene.VideoPanel.activeSelf);
+			Assert.True(scene.VideoPanel.activeInHierarchy);
 			Assert.Equal(" ", Label(m.ParticleEffectObject));
 			Assert.Equal("X", Label(m.WindowObject));
 			Assert.Equal(1024, Screen.width);
@@ -367,6 +368,18 @@ namespace Game.Tests
 			TitleScene.Press(KeyCode.Alpha1);
 			Assert.Equal(1, PlayerPrefs.GetInt("PlayerNumber"));
 			Assert.Equal(2, PlayerPrefs.GetInt("HighestNumber"));
+			AssertNoExceptions();
+		}
+
+		[Fact]
+		public void ANewSaveAfterLoadingAnOlderSlotTakesTheNextSlot()
+		{
+			SaveTwoSlots();
+			ReturnAndLoad(74);
+			SavePoint(3);
+			TitleScene.Press(KeyCode.Alpha2);
+			Assert.Equal(new[] { 3, 3, 3 }, new[] { scene.Save.PlayerNumber, PlayerPrefs.GetInt("PlayerNumber"), PlayerPrefs.GetInt("HighestNumber") });
+			Assert.Equal(new[] { "保存测试", "医院，", "医院，小儿科" }, new[] { PlayerPrefs.GetString("1SaveLocation"), PlayerPrefs.GetString("2SaveLocation"), PlayerPrefs.GetString("3SaveLocation") });
 			AssertNoExceptions();
 		}
 
