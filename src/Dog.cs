@@ -126,10 +126,17 @@ public class Dog : MonoBehaviour
 		
 		PlayerDistance = Vector3.Distance(Player.transform.position, transform.position);
 		
-		// The target is an enemy of the level the player is in.
-		if (Target == null)
+		// The target is the enemy of the player's level nearest the player, picked each frame.
+		Target = null;
+		float closestDistance = Mathf.Infinity;
+		foreach (GameObject candidate in GameObject.FindGameObjectsWithTag("Enemy"))
 		{
-			Target = GameObject.FindGameObjectWithTag("Enemy");
+			float sqrDistance = (candidate.transform.position - Player.transform.position).sqrMagnitude;
+			if (sqrDistance < closestDistance)
+			{
+				closestDistance = sqrDistance;
+				Target = candidate;
+			}
 		}
 		
 		// Opening the menu puts the dog to sleep only when there is no target, or the target is 30

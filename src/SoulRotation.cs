@@ -24,6 +24,9 @@ public class SoulRotation : MonoBehaviour {
 	
 	void Update () 
 	{
+		XCheck -= Time.deltaTime;
+		YCheck -= Time.deltaTime;
+		ZCheck -= Time.deltaTime;
 	
 		if (XCheck <= 0)
 		{

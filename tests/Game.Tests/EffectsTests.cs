@@ -258,6 +258,17 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void SoulSpinRatesChangeWithinAFewSeconds()
+		{
+			var soul = Obj<SoulRotation>("Soul");
+			Engine.Step();
+			float first = soul.EulerX;
+			Engine.Run(3f, 0.05f);
+			Assert.NotEqual(first, soul.EulerX);
+			AssertNoExceptions();
+		}
+
+		[Fact]
 		public void SceneryMovesOnlyAsClaireComesAndGoes()
 		{
 			Engine.Loading = true;

@@ -393,5 +393,19 @@ namespace Game.Tests
 			Assert.True(scene.Dog.transform.position.x > -1f);
 			AssertNoExceptions();
 		}
+
+		[Fact]
+		public void DogBarkStunsTheNearerOfTwoEnemies()
+		{
+			scene.NewGame(5);
+			Dog dog = scene.Dog.GetComponent<Dog>();
+			scene.Dog.SetActive(true);
+			Enemy far = Spawn(40, Enemy.State.Still), near = Spawn(10, Enemy.State.Still, 2);
+			dog.AnubisBark();
+			Engine.Run(0.5f);
+			Assert.Equal(Enemy.State.Stunned, near.state);
+			Assert.NotEqual(Enemy.State.Stunned, far.state);
+			AssertNoExceptions();
+		}
 	}
 }
