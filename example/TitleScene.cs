@@ -95,7 +95,7 @@ public class TitleScene
 		Prefabs = Obj("Prefabs", null, false);
 		// The player comes first, so its Awake fills missing volumes before the menu reads them.
 		Claire = Obj("Claire", null, true, typeof(MainCharacter), typeof(SaveData), typeof(Map), typeof(Notes), typeof(Cutscene),
-			typeof(PanicArea), typeof(ClaireAnim), typeof(MainGUI), typeof(AudioReverbZone), typeof(ItemDatabase));
+			typeof(PanicArea), typeof(ClaireAnim), typeof(MainGUI), typeof(AudioReverbZone), typeof(ItemDatabase), typeof(BoxCollider));
 		Claire.tag = "Player";
 		Player = Claire.GetComponent<MainCharacter>();
 		Save = Claire.GetComponent<SaveData>();
@@ -122,9 +122,10 @@ public class TitleScene
 		UICamera = Obj("UICamera", null, true, typeof(Camera));
 		GlitchCamera = Obj("GlitchCamera", null, false, typeof(Camera), typeof(GlitchTexture));
 		Each(GlitchCamera.GetComponent<GlitchTexture>(), n => Obj(n, GlitchCamera).transform, Enumerable.Range(1, 19).Select(i => "Glitch" + i).ToArray());
+		GlitchCamera.GetComponent<GlitchTexture>().GlitchMoving = true;
 		MainLight = Obj("MainLight", null, true, typeof(Light));
-		Levels = Enumerable.Range(0, 6).Select(i => Obj("Level" + i, null, false)).ToArray();
-		SubLevels = Enumerable.Range(0, 3).Select(i => Obj("SubLevel" + i, Levels[4], false)).ToArray();
+		Levels = Enumerable.Range(0, 7).Select(i => Obj("Level" + i, null, false)).ToArray();
+		SubLevels = Enumerable.Range(0, 6).Select(i => Obj("SubLevel" + i, Levels[4], false)).ToArray();
 		House = Levels[2];
 		House.name = "House";
 		World.Claire = Claire;
@@ -216,7 +217,6 @@ public class TitleScene
 		p.InvID = Enumerable.Repeat(-1, 12).ToList();
 		p.Notes = Zeros(18);
 		p.InvCount = Zeros(12);
-		p.Notes = Zeros(18);
 
 		Each(p, Sound, "HeartbeatSFX", "HeartbeatSFX2", "FlashlightSFX", "LighterSFX", "LighterSFX2", "LandingSound", "JumpingSound_Kid", "JumpingSound_Adult", "ItemNote", "ItemGet", "ItemFail", "PhoneRinger");
 		p.HitEffect = Obj("HitEffect", Prefabs);
@@ -302,12 +302,15 @@ public class TitleScene
 		n.NotesList = new int[18];
 		n.NoteObjects = Enumerable.Range(0, 8).Select(i => Text("NoteRow" + i, Player.NoteScreen).gameObject).ToArray();
 		foreach (GameObject row in n.NoteObjects) row.AddComponent<BoxCollider>();
+		// A row is switched on once a note is found for it; the first also says when none is.
+		foreach (GameObject row in n.NoteObjects.Skip(1)) row.SetActive(false);
 	}
 
 	void WireCutscene()
 	{
 		Cutscene c = Cutscene;
 		c.Claire = Claire;
+		c.Anubis = Dog;
 		c.map = Menu;
 		c.MainCamera = MainCamera;
 		c.DialogueHUD = DialogueHUD = Sprite("DialogueHUD", Hud, false);
@@ -324,7 +327,8 @@ public class TitleScene
 		c.FirstLight = FirstLight = Obj("FirstLight", House, true, typeof(Light));
 		c.ClaireRoomShadow = RoomShadow = Source("RoomShadow", House, false).gameObject;
 		c.GummieBearTrack = DreamTrack = Source("DreamTrack", House, false).gameObject;
-		DreamTrack.AddComponent<AudioFadeOut>();
+		// The dream song fades in until the quarrel (InBed step -2) turns it to a fade out.
+		DreamTrack.AddComponent<AudioFadeOut>().FadeSpeed = -0.2f;
 		c.StartCricket = Crickets = Source("Crickets", House, false).gameObject;
 		Crickets.AddComponent<AudioFadeOut>().enabled = false;
 		Each(c, Sound, "SaveSound", "SFXLightPop", "DoorMovementAudio", "DoorBumpAudio", "ClosetLastHit", "DoorLockedAudio", "DoorCreakAudio", "DoorKnockAudio", "DoorOpenAudio", "BedAudio");

@@ -416,7 +416,7 @@ public class AudioManager : MonoBehaviour {
         // The new value is computed after the fade blocks, so fading compares against the previous
         // frame's target. For example, master 1, music 0.8 and enemy 0.5 give 0.4.
         NormalVolume = PlayerPrefs.GetFloat("MasterVolume") * PlayerPrefs.GetFloat("MusicVolume") * EnemyVolume;
-        if (Level != level.ReduceVolume)
+        if (Level != level.ReduceVolume && Level != level.School)
             Music.volume = ActualVolume - Tension.volume;
 	}
 

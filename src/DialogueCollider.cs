@@ -29,6 +29,11 @@ public class DialogueCollider : MonoBehaviour {
 	
 	public TextMesh Option3;
 
+	// This zone's lines, one per DialogueID, and the three answers shown while IsDialogueOption.
+	public string[] DialogueLines;
+
+	public string[] DialogueOptions;
+
 	// Use this for initialization
 	void Awake () {
 	
@@ -162,7 +167,12 @@ public class DialogueCollider : MonoBehaviour {
 
 	void LoadDialogue()
 	{
-
+		DialogueText.text = DialogueLines[DialogueID];
+		if (IsDialogueOption) {
+			Option1.text = DialogueOptions[0];
+			Option2.text = DialogueOptions[1];
+			Option3.text = DialogueOptions[2];
+		}
 	}
 
 

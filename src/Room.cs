@@ -48,15 +48,15 @@ public class Room : MonoBehaviour {
 			{
 				if (InRoom == false)
 				{
-					// A negative MasterLocationID means no map is shown yet.
-					if (Claire.GetComponent<Map>().MasterLocationID >= 0)
+					// Map ids start at 1; a MasterLocationID below 1 means no map is shown yet.
+					if (Claire.GetComponent<Map>().MasterLocationID >= 1)
 					{
-						Claire.GetComponent<Map>().Maps[Claire.GetComponent<Map>().MasterLocationID].SetActive(false);
+						Claire.GetComponent<Map>().Maps[Claire.GetComponent<Map>().MasterLocationID - 1].SetActive(false);
 					}
 					
-					if (MapID >= 0)
+					if (MapID >= 1)
 					{
-						Claire.GetComponent<Map>().Maps[MapID].SetActive(true);
+						Claire.GetComponent<Map>().Maps[MapID - 1].SetActive(true);
 					}
 				}
 				Claire.GetComponent<Map>().CurrentLocationID = RoomID;

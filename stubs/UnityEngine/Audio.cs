@@ -10,7 +10,9 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1f;
+		float level = 1f;
+		// As Unity does, the volume is kept within 0..1.
+		public float volume { get { return level; } set { level = Mathf.Clamp01(value); } }
 		public float pitch = 1f;
 		public bool loop;
 		public bool playOnAwake = true;

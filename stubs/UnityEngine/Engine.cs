@@ -89,6 +89,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in live) if (b.started && Runs(b)) Invoke(b, "LateUpdate", null);
 			var events = guiEvents.Count > 0 ? guiEvents.ToArray() : new[] { new Event { type = EventType.Repaint } };
 			guiEvents.Clear();
+			GUI.Drawn.Clear();
 			foreach (Event e in events)
 			{
 				Event.current = e;

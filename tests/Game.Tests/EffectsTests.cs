@@ -409,14 +409,12 @@ namespace Game.Tests
 
 			shake.FadeFromBlack();
 			shake.WhiteFade();
-			GUI.Drawn.Clear();
 			Engine.Run(0.5f, 0.05f);
 			Assert.Equal(0.5f, shake.FadeAmount, 3);
 			Assert.Equal(0.5f, shake.WhiteTimer, 3);
-			Assert.Equal(20, GUI.Drawn.Count);
+			Assert.Equal(2, GUI.Drawn.Count);
 			Assert.All(GUI.Drawn, d => Assert.Same(white, d.Value));
 			Engine.Run(0.6f, 0.05f);
-			GUI.Drawn.Clear();
 			Engine.Step(0.05f);
 			Assert.Equal(0f, shake.FadeAmount + shake.WhiteTimer);
 			Assert.Empty(GUI.Drawn);

@@ -271,7 +271,6 @@ namespace Game.Tests
 			Input.mousePosition = new Vector3(300, 200, 0);
 			Press(KeyCode.Mouse1);
 			Assert.True(p.Dragging);
-			GUI.Drawn.Clear();
 			Engine.Step();
 			Assert.Contains(GUI.Drawn, d => d.Value.name == "key" && d.Key.x == 270 && d.Key.y == 508 && d.Key.width == 160);
 			Slot(1).GetComponent<UIButtonColor>().Hover = false;

@@ -195,6 +195,11 @@ namespace Game.Tests
 			WalkRight(scene, 35);
 			Assert.Equal("医院，第7楼。\n无地图可用。 ", Label(map.Location));
 			Assert.False(map.Maps[1].activeSelf || map.ClaireGraphic.activeSelf);
+
+			// The last map, 9.
+			AddRoom(scene, 9, 0, 60, 90);
+			WalkRight(scene, 65);
+			Assert.True(map.Maps[8].activeSelf);
 			AssertNoExceptions();
 		}
 
@@ -369,6 +374,7 @@ namespace Game.Tests
 			Notes notes = scene.Notes;
 			Assert.Equal("Note 3", Text(notes.NoteObjects[0]));
 			Assert.Equal("Note 8", Text(notes.NoteObjects[1]));
+			Assert.False(notes.NoteObjects[2].activeInHierarchy);
 			Assert.False(notes.ArrowDown.activeSelf);
 
 			for (int i = 9; i < 17; i++) scene.Save.NoteStatus[i] = 1;
@@ -452,6 +458,7 @@ namespace Game.Tests
 			Engine.Step();
 			Assert.Equal(AudioManager.level.School, a.Level);
 			Assert.True(a.Music.enabled);
+			Assert.Equal(0f, a.Music.volume);
 			Assert.Equal(0.25f, a.Ambience.volume, 3);
 			Assert.Equal(AudioReverbPreset.Hallway, reverb.reverbPreset);
 			Assert.Equal(1, scene.Panic.Area);

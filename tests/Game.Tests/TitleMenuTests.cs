@@ -167,6 +167,8 @@ namespace Game.Tests
 			Assert.True(scene.Cutscene.CutsceneRunning);
 			Assert.True(scene.DreamTrack.activeSelf);
 			Assert.StartsWith("蓝色欢乐熊", scene.Cutscene.DialogueText.text);
+			Engine.Run(1f);
+			Assert.True(scene.DreamTrack.GetComponent<AudioSource>().volume > 0);
 			AssertNoExceptions();
 		}
 

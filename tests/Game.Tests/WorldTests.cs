@@ -197,7 +197,6 @@ namespace Game.Tests
 		{
 			InGame();
 			scene.Dog.SetActive(true);
-			C.Anubis = scene.Dog;
 			C.ShadowBlockage = Obj("ShadowBlockage");
 			scene.Map.Hospital = new[] { Obj("Blocked0"), Obj("Blocked1"), Obj("Blocked2") };
 			scene.Map.HospitalInt = new[] { 1, 1, 1 };
@@ -289,6 +288,21 @@ namespace Game.Tests
 			AssertNoExceptions();
 		}
 
+		[Fact]
+		public void HospitalEndRunsThroughToTheSchoolInfirmary()
+		{
+			InGame();
+			// The level's own objects for the scene, each off until the scene shows it.
+			foreach (var f in typeof(Cutscene).GetFields()) if (f.FieldType == typeof(GameObject) && f.GetValue(C) == null) f.SetValue(C, Off(f.Name));
+			Play(Cutscene.CutsceneNumber.Hospital_End, 0);
+			// Space reads each line; the last ones run on the scene's timer.
+			for (int i = 0; i < 400 && C.cutsceneNumber == Cutscene.CutsceneNumber.Hospital_End; i++) Press(KeyCode.Space);
+			Assert.Equal(Cutscene.CutsceneNumber.Infirmary, C.cutsceneNumber);
+			Assert.True(scene.Levels[6].activeSelf);
+			Assert.False(scene.Levels[4].activeSelf || scene.SubLevels[5].activeSelf);
+			AssertNoExceptions();
+		}
+
 		// --- W2 choices ---
 
 		[Fact]
@@ -355,19 +369,23 @@ namespace Game.Tests
 			Assert.False(C.CutsceneRunning);
 			Assert.True(scene.Player.CanMove);
 
-			// A trigger-zone dialogue: E reads on, a pending choice waits for its key, the end clears the texts.
+			// A trigger-zone dialogue: its lines in order on E, a pending choice shows its answers and
+			// waits for its key, the end clears the texts.
 			var zone = Obj<DialogueCollider>("DialogueZone");
+			zone.DialogueLines = new[] { "克莱尔：...", "克莱尔：走吧。" };
+			zone.DialogueOptions = new[] { "1.", "2.", "3." };
 			zone.DialogueEnd = 1;
 			zone.IsDialogueOption = true;
-			scene.Claire.AddComponent<BoxCollider>();
 			zone.SendMessage("OnTriggerEnter", scene.Claire.collider);
-			C.DialogueText.text = "克莱尔：...";
-			scene.Player.Option2.text = "2.";
+			Engine.Step();
+			Assert.Equal("克莱尔：...", Text);
+			Assert.Equal("2.", scene.Player.Option2.text);
 			Press(KeyCode.E);
 			Assert.Equal(0, zone.DialogueID);
 			Press(KeyCode.Alpha2);
 			Assert.Equal(2, zone.DialogueChoice);
 			Press(KeyCode.E);
+			Assert.Equal("克莱尔：走吧。", Text);
 			Press(KeyCode.E);
 			Assert.False(zone.gameObject.activeSelf);
 			Assert.Equal("", Text + scene.Player.Option2.text);
