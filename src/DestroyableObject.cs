@@ -98,6 +98,12 @@ public class DestroyableObject : MonoBehaviour {
 		}
 		
 		if(Health <= 0) {
+			if(transform.position.x > Claire.transform.position.x) {
+				Claire.GetComponent<MainCharacter>().CanMoveRight = true;
+			}
+			if(transform.position.x < Claire.transform.position.x) {
+				Claire.GetComponent<MainCharacter>().CanMoveLeft = true;
+			}
 			Destroy(gameObject);
 		}
 	}

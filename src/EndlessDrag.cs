@@ -234,9 +234,7 @@ public class EndlessDrag : MonoBehaviour
 				Claire.GetComponent<ClaireAnim>().Flip = true;
 			}
 
-			// On reaching a door the target steps down one index; DragTo must stay at or above 1
-			// here, or Doors is indexed at -1.
-			if (DoorDistance <= 2f)
+			if (DoorDistance <= 2f && DragTo > 0)
 			{
 				DragTo--;
 				CurrentDoor = Doors[DragTo];

@@ -406,7 +406,7 @@ using UnityEngine;
 
 		// A strike resets the animation and runs 0.5 s, from 0.4 down to -0.1, before it resolves.
 		// The player is hurt only if still within HitRange at that point. A stunned enemy starts none.
-		if (PlayerDistance <= AttackRange && AttackCooldown <= 0 && Player.GetComponent<MainCharacter>().currentState != MainCharacter.CurrentState.Dead && state != State.Stunned)
+		if (PlayerDistance <= AttackRange && AttackCooldown <= 0 && Player.GetComponent<MainCharacter>().currentState != MainCharacter.CurrentState.Dead && state != State.Stunned && !PlayerIsHiding)
 		{
 
 			if (StrikeStarted == false)

@@ -958,8 +958,14 @@ EscapeScreen.SetActive(false);
 	// Here facing left inverts the speed sign, the reverse of Throw.
 	if(WalkDir == 1)
 	{
+		GetComponent<ClaireAnim>().AnimState = 6;
 		flare.GetComponent<FlareObject>().Speed = -flare.GetComponent<FlareObject>().Speed;
 		flare.GetComponent<FlareObject>().MoveStart = -flare.GetComponent<FlareObject>().MoveStart;
+	}
+	
+	if(WalkDir == 2)
+	{
+		GetComponent<ClaireAnim>().AnimState = 7;
 	}
 	
 	BaitAmmo -= 1;
@@ -1020,8 +1026,14 @@ EscapeScreen.SetActive(false);
 	
 	if(WalkDir == 1)
 	{
+		GetComponent<ClaireAnim>().AnimState = 6;
 		flare.GetComponent<FlareObject>().Speed = -flare.GetComponent<FlareObject>().Speed;
 		flare.GetComponent<FlareObject>().MoveStart = -flare.GetComponent<FlareObject>().MoveStart;
+	}
+	
+	if(WalkDir == 2)
+	{
+		GetComponent<ClaireAnim>().AnimState = 7;
 	}
 	
 	LightAmmo2 -= 1;

@@ -319,6 +319,27 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void NoStrikeStartsWhileThePlayerHides()
+		{
+			scene.NewGame(5);
+			// A hiding spot at her feet; an enemy in reach comes once she is in it.
+			HidingSpot spot = Part("Spot", new GameObject("Room"), false).AddComponent<HidingSpot>();
+			spot.Player = scene.Claire; spot.SoundObject = Part("HideSound", scene.Prefabs);
+			spot.gameObject.SetActive(true);
+			Engine.Step();
+			TitleScene.Press(KeyCode.E);
+			Assert.True(scene.Player.Hiding);
+			Enemy e = Spawn(2f, Enemy.State.Still);
+			Engine.Run(3f);
+			Assert.True(e.PlayerDistance <= e.HitRange);
+			Assert.Equal(10f, scene.Player.Health);
+			TitleScene.Press(KeyCode.E);
+			Until(() => scene.Player.Health < 10, 1f);
+			Assert.Equal(8f, scene.Player.Health);
+			AssertNoExceptions();
+		}
+
+		[Fact]
 		public void AThrownFlareStunsForAtMostStunMaxWithoutStrikes()
 		{
 			Adult();

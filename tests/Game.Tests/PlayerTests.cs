@@ -168,9 +168,15 @@ namespace Game.Tests
 			Assert.Equal(0, p.LightAmmo2);
 			Engine.Run(0.5f);
 			Assert.True(flashbang.transform.position.x < p.transform.position.x - 4);
+			float x = p.transform.position.x;
+			Hold(KeyCode.D, 0.2f);
+			Assert.Equal(x + 1, p.transform.position.x, 1);
 			Press(KeyCode.Mouse2);
 			Assert.Equal(0, p.BaitAmmo);
 			Assert.NotNull(GameObject.Find("BaitPrefab(Clone)"));
+			Engine.Run(0.5f);
+			Hold(KeyCode.D, 0.2f);
+			Assert.Equal(x + 2, p.transform.position.x, 1);
 			AssertNoExceptions();
 		}
 
@@ -207,6 +213,8 @@ namespace Game.Tests
 			Engine.Run(1f);
 			Press(KeyCode.E);
 			Assert.True(box == null);
+			Hold(KeyCode.D, 1f);
+			Assert.Equal(5f, p.transform.position.x, 1);
 			AssertNoExceptions();
 		}
 
@@ -411,6 +419,8 @@ namespace Game.Tests
 			Assert.Equal("按下空格键！ ", scene.Cutscene.TutorialText.text);
 			Assert.True(p.transform.position.x < x - 2);
 			Assert.False(p.CanMove);
+			Engine.Run(10f);
+			AssertNoExceptions();
 			for (int i = 0; i < 15; i++) Press(KeyCode.Space);
 			Assert.False(endless.Dragging);
 			Assert.True(p.CanMove);
