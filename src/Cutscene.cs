@@ -1817,8 +1817,9 @@ public class Cutscene : MonoBehaviour {
 			else if (DialogueNumber == 3) {
 				EndCutscene();
 				// PhoneTrigger is cleared after EndCutscene because it keeps Update running this
-				// scene and drawing the interact prompt.
+				// scene and drawing the interact prompt; the prompt is hidden with it.
 				PhoneTrigger = false;
+				GetComponent<MainCharacter>().InteractHUD.SetActive(false);
 			}
 			else if (DialogueNumber == 4) {
 				GetComponent<MainCharacter>().CanMove = false;

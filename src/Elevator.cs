@@ -51,8 +51,7 @@ public class Elevator : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		SwitchDistance = Vector3.Distance(Claire.transform.position, ElevatorSwitch.transform.position);
-		// Measured to the switch as well, so the door check uses the same distance as the switch.
-		DoorDistance = Vector3.Distance(Claire.transform.position, ElevatorSwitch.transform.position);
+		DoorDistance = Vector3.Distance(Claire.transform.position, ElevatorDoor.transform.position);
 		
 		ElevatorText.text = "" + CurrentLevel;
 		
@@ -69,16 +68,16 @@ public class Elevator : MonoBehaviour {
 				if(WaterRising == 0 && ElevatorTimer <= 10) {
 					//elevator moves up
 					if(ElevatorTimer > 4) {
-						// Above 4 seconds left the water moves by -0.0125 per frame on z, then by
-						// +0.018, so its speed depends on frame rate.
-						WaterSpeed = new Vector3(0, 0, -0.0125f);
+						// Above 4 seconds left the water moves by -0.75 per second on z, then by
+						// +1.08.
+						WaterSpeed = new Vector3(0, 0, -0.75f);
 					}
 					
 					//elevator moves down, and water speeds up
 					if(ElevatorTimer <= 4) {
-						WaterSpeed = new Vector3(0, 0, 0.018f);
+						WaterSpeed = new Vector3(0, 0, 1.08f);
 					}
-					RisingWater.transform.Translate(WaterSpeed);
+					RisingWater.transform.Translate(WaterSpeed * Time.deltaTime);
 					RisingWater.SetActiveRecursively(true);
 					
 					if(ElevatorTimer <= 0) {

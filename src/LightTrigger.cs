@@ -78,13 +78,14 @@ public class LightTrigger : MonoBehaviour {
 			
 			if(RequiresReturn)
 			{
-				// Arming uses a fixed 2 units, independent of LightDistance.
+				// Arming uses a fixed 2 units, independent of LightDistance; the light pops only on a
+				// later frame, once the player is beyond those 2 units again.
 				if(Distance<=2)
 				{
 					FirstHit = true;
 				}
 				
-				if(FirstHit)
+				else if(FirstHit)
 				{
 					if(Distance>=ReturnDistance && !RequiresDirection)
 					{

@@ -27,12 +27,12 @@ public class StallDoor : MonoBehaviour {
 		// Overrides the inspector value, so the range is always 2; Claire must be assigned before
 		// Awake, as the HUD position reads her depth.
 		OpenDistance = 2f;
-		if (renderer.material == OpenDoor)
+		if (renderer.sharedMaterial == OpenDoor)
 		{
 			Open = true;
 		}
 		
-		if (renderer.material == ClosedDoor)
+		if (renderer.sharedMaterial == ClosedDoor)
 		{
 			Open = false;
 		}
@@ -139,8 +139,9 @@ public class StallDoor : MonoBehaviour {
 				openStall();
 			}
 			
-			// The HUD shows only while the door can still be used.
-			if (ContainerObject == null || (ContainerObject != null && Open == false))
+			// The HUD shows only while the door can still be used; the opening that disables
+			// this component hides it, as Update no longer runs to hide it on leaving range.
+			if (enabled && (ContainerObject == null || (ContainerObject != null && Open == false)))
 			{
 				Area = true;
 				
@@ -148,6 +149,12 @@ public class StallDoor : MonoBehaviour {
 				
 				Claire.GetComponent<MainCharacter>().InteractHUD.SetActiveRecursively(true);
 				Claire.GetComponent<MainCharacter>().InteractHUD.transform.position = HUDPosition;
+			}
+			else if (Area)
+			{
+				Claire.GetComponent<MainCharacter>().InteractHUD.SetActiveRecursively(false);
+				HUDActive = false;
+				Area = false;
 			}
 			
 		

@@ -590,7 +590,7 @@ namespace Game.Tests
 			InGame();
 			Generator generator = null;
 			FireAlarm alarm = null;
-			StallDoor stall = null;
+			StallDoor stall = null, onceStall = null;
 			PetVent vent = null;
 			DestroyChange master = null;
 			Engine.LoadScene(() =>
@@ -607,6 +607,9 @@ namespace Game.Tests
 				stall.Claire = scene.Claire;
 				stall.OpenDoor = new Material { name = "StallOpen" };
 				stall.ContainerObject = Off("StallContents", 300);
+				onceStall = Obj("OnceStall", 350, null, typeof(MeshRenderer), typeof(StallDoor)).GetComponent<StallDoor>();
+				onceStall.Claire = scene.Claire;
+				onceStall.RunOnce = true;
 				vent = Obj<PetVent>("PetVent", 400);
 				vent.Anubis = scene.Dog;
 				vent.EventObject = Off("VentEvent");
@@ -636,9 +639,18 @@ namespace Game.Tests
 			Assert.Equal(0f, alarm.light.intensity);
 
 			Place(300);
+			Engine.Step();
+			Assert.True(scene.InteractHUD.activeSelf);
 			Press(KeyCode.E);
 			Assert.True(stall.Open && stall.ContainerObject.activeSelf && !stall.enabled);
 			Assert.Same(stall.OpenDoor, stall.renderer.sharedMaterial);
+			Assert.False(scene.InteractHUD.activeSelf);
+			Place(350);
+			Engine.Step();
+			Assert.True(scene.InteractHUD.activeSelf);
+			Press(KeyCode.E);
+			Assert.True(onceStall.Open && !onceStall.enabled);
+			Assert.False(scene.InteractHUD.activeSelf);
 
 			Place(401);
 			Press(KeyCode.E);
@@ -716,6 +728,7 @@ namespace Game.Tests
 			ThrowTrigger thrower = null;
 			DropObjects dropper = null;
 			MoveWheelchair chair = null;
+			LightTrigger returnLamp = null;
 			Engine.LoadScene(() =>
 			{
 				turnOff = Obj<DistanceTurnOff>("DistanceTurnOff", 100);
@@ -747,6 +760,9 @@ namespace Game.Tests
 				dropper.Objects[0].rigidbody.useGravity = false;
 				chair = Obj<MoveWheelchair>("Wheelchair", 600);
 				chair.Wheel = Obj("Wheel");
+				returnLamp = Obj<LightTrigger>("ReturnLight", 700);
+				returnLamp.LightObject = Obj("ReturnBulb", 700);
+				returnLamp.RequiresReturn = true;
 			});
 			Rigidbody can = thrower.throwObjects[0].rigidbody, box = dropper.Objects[0].rigidbody;
 			Engine.Run(0.5f);
@@ -792,6 +808,12 @@ namespace Game.Tests
 			Assert.InRange(scene.Player.Panic - panic, 2.9f, 3f);
 			Engine.Run(1f);
 			Assert.InRange(chair.transform.position.x, 601.4f, 601.6f);
+			Place(698.5f);
+			Engine.Step();
+			Assert.True(returnLamp.LightObject.activeSelf);
+			Place(697.5f);
+			Engine.Step();
+			Assert.False(returnLamp.LightObject.activeSelf);
 			AssertNoExceptions();
 		}
 
