@@ -234,8 +234,8 @@ public class MainMenu : MonoBehaviour {
 	public GameObject SliderBrightness;
 
 	/// <summary>
-	/// Writes particles, windowed mode and the resX/resY fields to player preferences. ResX/ResY
-	/// take the live screen size.
+	/// Writes particles, windowed mode and the live screen size (ResX/ResY) to player preferences,
+	/// and ResSet so the next Awake restores them.
 	/// </summary>
 	public void SaveResolution()
 		{
@@ -244,9 +244,10 @@ public class MainMenu : MonoBehaviour {
 		ResY = Screen.height;
 		PlayerPrefs.SetInt("Particles", ParticleEffects);
 		PlayerPrefs.SetInt("WindowedMode", WindowedMode);
-		PlayerPrefs.SetInt("ResX", resX);
-		PlayerPrefs.SetInt("ResY", resY);
+		PlayerPrefs.SetInt("ResX", ResX);
+		PlayerPrefs.SetInt("ResY", ResY);
 		ResSet = 1;
+		PlayerPrefs.SetInt("ResSet", ResSet);
 		}
 
 	public void ChangeResolution()
@@ -317,16 +318,18 @@ public class MainMenu : MonoBehaviour {
 			Debug.Log("设置分辨率 ");
 			ParticleEffects = PlayerPrefs.GetInt("Particles");
 			WindowedMode = PlayerPrefs.GetInt("WindowedMode");
+			resX = PlayerPrefs.GetInt("ResX");
+			resY = PlayerPrefs.GetInt("ResY");
 			if(resX != 0)
 			{
 				if(WindowedMode == 0)
 				{
-					Screen.SetResolution(resX, resY, false) ;
+					Screen.SetResolution(resX, resY, true) ;
 					
 				}
 				if(WindowedMode == 1)
 				{
-					Screen.SetResolution(resX, resY, true) ;
+					Screen.SetResolution(resX, resY, false) ;
 						}
 			}
 		}
@@ -1042,7 +1045,7 @@ public class MainMenu : MonoBehaviour {
 		}
 		if(MenuID == 32)
 		{
-			if(Claire.GetComponent<SaveData>().MenuInt >= 0)
+			if(Claire.GetComponent<SaveData>().MenuInt > 1)
 			{
 				Claire.GetComponent<SaveData>().MenuInt --;
 			}
@@ -1471,48 +1474,56 @@ public class MainMenu : MonoBehaviour {
 				{
 				ClickOn();
 				Controller_Interact = KeyPressed;
+				ControllerInteract = Controller_Interact.ToString();
 				CheckingKey = false;
 				}
 			else if(CheckID == 11)
 				{
 				ClickOn();
 				Controller_Jump = KeyPressed;
+				ControllerJump = Controller_Jump.ToString();
 				CheckingKey = false;
 				}
 			else if(CheckID == 12)
 				{
 				ClickOn();
 				Controller_Sprint = KeyPressed;
+				ControllerSprint = Controller_Sprint.ToString();
 				CheckingKey = false;
 				}
 			else if(CheckID == 13)
 				{
 				ClickOn();
 				Controller_Throw2 = KeyPressed;
+				ControllerThrow = Controller_Throw2.ToString();
 				CheckingKey = false;
 				}
 			else if(CheckID == 14)
 				{
 				ClickOn();
 				Controller_Flashlight = KeyPressed;
+				ControllerFlashlight = Controller_Flashlight.ToString();
 				CheckingKey = false;
 				}
 			else if(CheckID == 15)
 				{
 				ClickOn();
 				Controller_Inventory = KeyPressed;
+				ControllerInventory = Controller_Inventory.ToString();
 				CheckingKey = false;
 				}
 			else if(CheckID == 16)
 				{
 				ClickOn();
 				Controller_Escape = KeyPressed;
+				ControllerEscape = Controller_Escape.ToString();
 				CheckingKey = false;
 				}
 			else if(CheckID == 17)
 				{
 				ClickOn();
 				Controller_Map = KeyPressed;
+				ControllerMap = Controller_Map.ToString();
 				CheckingKey = false;
 				}					
 
@@ -1520,12 +1531,14 @@ public class MainMenu : MonoBehaviour {
 				{
 				ClickOn();
 				Controller_Notes = KeyPressed;
+				ControllerNotes = Controller_Notes.ToString();
 				CheckingKey = false;
 				}
 			else if(CheckID == 19)
 				{
 				ClickOn();
 				Controller_Skill = KeyPressed;
+				ControllerSkill = Controller_Skill.ToString();
 				CheckingKey = false;
 				}
 				
@@ -1608,6 +1621,7 @@ public class MainMenu : MonoBehaviour {
 			M_Controls.SetActive(false);
 			M_Video.SetActiveRecursively(false);
 			M_Sound.SetActiveRecursively(false);
+			M_Escape.SetActive(false);
 			}
 			if(menuSwitch == MenuSwitch.Start)
 			{
@@ -1720,7 +1734,7 @@ public class MainMenu : MonoBehaviour {
 			controlInteract.GetComponent<UILabel>().text = "互动： " + ControllerInteract;
 			controlJump.GetComponent<UILabel>().text = "跳跃：" + ControllerJump;
 			controlSprint.GetComponent<UILabel>().text = "冲刺： " + ControllerSprint;
-			controlUse.GetComponent<UILabel>().text = "使用/投掷： " + Controller_UseItem;
+			controlUse.GetComponent<UILabel>().text = "使用/投掷： " + Controller_Throw2;
 			controlLight.GetComponent<UILabel>().text = "照明： " + ControllerFlashlight;
 			controlInventory.GetComponent<UILabel>().text = "物品栏： " + ControllerInventory;
 			controlMap.GetComponent<UILabel>().text = "地图： " + ControllerMap;
@@ -1785,9 +1799,7 @@ public class MainMenu : MonoBehaviour {
 			
 			if(GameStarted == false)
 				{
-					// GetKey is true on every frame the cancel button is held, so the click sound
-					// repeats while it is held.
-					if(Input.GetKey(Controller_Cancel))
+					if(Input.GetKeyDown(Controller_Cancel))
 					{
 					ClickOff();
 					menuSwitch = MenuSwitch.None;

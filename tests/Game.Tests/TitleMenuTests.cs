@@ -266,6 +266,14 @@ namespace Game.Tests
 			TitleScene.Press(KeyCode.JoystickButton3);
 			Assert.Equal(KeyCode.JoystickButton3, m.Controller_Jump);
 			Assert.False(m.CheckingKey);
+			scene.Click(58);
+			Engine.Step();
+			TitleScene.Press(KeyCode.JoystickButton5);
+			scene.Click(66);
+			Engine.Step();
+			Assert.Equal("JoystickButton3", m.ControllerJump);
+			Assert.Equal("跳跃：JoystickButton3", Label(m.controlJump));
+			Assert.Equal("使用/投掷： JoystickButton5", Label(m.controlUse));
 			AssertNoExceptions();
 		}
 
@@ -296,6 +304,11 @@ namespace Game.Tests
 			Engine.Step();
 			Assert.Equal(1, PlayerPrefs.GetInt("Particles"));
 			Assert.Equal(1, PlayerPrefs.GetInt("WindowedMode"));
+
+			// The next launch restores the saved size in the saved mode.
+			Boot();
+			Assert.Equal(new[] { 1024, 768 }, new[] { Screen.width, Screen.height });
+			Assert.False(Screen.fullScreen);
 			AssertNoExceptions();
 		}
 
@@ -370,6 +383,21 @@ namespace Game.Tests
 			TitleScene.Press(KeyCode.Alpha1);
 			Assert.Equal(1, PlayerPrefs.GetInt("PlayerNumber"));
 			Assert.Equal(2, PlayerPrefs.GetInt("HighestNumber"));
+			AssertNoExceptions();
+		}
+
+		[Fact]
+		public void PreviousPageOfTheLoadRowsStopsAtTheFirstSlot()
+		{
+			Boot();
+			scene.NewGame(5);
+			SavePoint(0);
+			TitleScene.Press(KeyCode.Alpha1);
+			Boot();
+			scene.Click(2);
+			scene.Click(32);
+			scene.Click(32);
+			Assert.Equal(1, scene.Save.MenuInt);
 			AssertNoExceptions();
 		}
 
