@@ -1734,7 +1734,7 @@ public class MainMenu : MonoBehaviour {
 			controlInteract.GetComponent<UILabel>().text = "互动： " + ControllerInteract;
 			controlJump.GetComponent<UILabel>().text = "跳跃：" + ControllerJump;
 			controlSprint.GetComponent<UILabel>().text = "冲刺： " + ControllerSprint;
-			controlUse.GetComponent<UILabel>().text = "使用/投掷： " + Controller_Throw2;
+			controlUse.GetComponent<UILabel>().text = "使用/投掷： " + ControllerThrow;
 			controlLight.GetComponent<UILabel>().text = "照明： " + ControllerFlashlight;
 			controlInventory.GetComponent<UILabel>().text = "物品栏： " + ControllerInventory;
 			controlMap.GetComponent<UILabel>().text = "地图： " + ControllerMap;
