@@ -213,6 +213,7 @@ public class Anim : MonoBehaviour
             // even if the timer fired this update.
             currentFrame = 0;
             ResetFrame = false;
+            stop = false;
         }
         
         //Basic - Basic Anim state
@@ -281,11 +282,12 @@ public class Anim : MonoBehaviour
         //Death - Death Anim State
         if(AnimState == 8)
         {
-            // No wrap here: once currentFrame passes the last death frame the texture stays on
-            // whatever was last set, but the cap above still sends currentFrame back to 0 after 8.
-            if (currentFrame < deathAnim.Length)
+            // Without Loop the last death frame sets stop, and the texture then holds on it even
+            // though the cap above sends currentFrame back to 0 after 8.
+            if (currentFrame < deathAnim.Length && !stop)
             {
                 AnimatedObject.renderer.material.mainTexture = deathAnim[currentFrame];
+                stop = !Loop && currentFrame == deathAnim.Length - 1;
             }
         }
         

@@ -162,15 +162,18 @@ public class Dog : MonoBehaviour
 			{
 				TargetType = Target.GetComponent<Enemy>().EnemyType;
 			}
+			else
+			{
+				TargetType = 0;
+			}
 			AttackTimer = Mathf.Clamp(AttackTimer - Time.deltaTime, 0, 100f);
 			
-			// The constant 1 sits outside the Time.deltaTime product, so it is subtracted every
-			// frame. At Health 5 each frame removes 1 + 4.992 * deltaTime, so a reset of 10 runs
-			// out in roughly ten frames.
+			// Counts down in seconds, faster as the player is hurt. At Health 5 it removes 5.992
+			// per second, so a reset of 10 runs out in about 1.7 seconds.
 			AttackChanceTimer -= 
-				1f +
+				(1f +
 				(10f - (0.01f + Player.GetComponent<MainCharacter>().Health) +
-				0.0020f)
+				0.0020f))
 				*	Time.deltaTime;
 			
 			if (AttackChanceTimer <= 0f && !Barking)

@@ -533,9 +533,9 @@ using UnityEngine;
 
 			if (NextPatrol <= 0)
 			{
-				// Results in 2 to Runspeed in either direction. With a side blocked, the clamp
+				// Results in 2 to MaxRunspeed in either direction. With a side blocked, the clamp
 				// forces 2 units per second the other way.
-				PatrolSpeed = Random.Range(-Runspeed, Runspeed);
+				PatrolSpeed = Random.Range(-MaxRunspeed, MaxRunspeed);
 
 				if (PatrolSpeed < 0)
 				{
@@ -648,7 +648,8 @@ using UnityEngine;
 			if (Damaged <= 0f)
 			{
 
-				// Stands still during the attack cooldown and stops closing in at 2.4 units.
+				// Stands still during the attack cooldown and stops closing in at 2.4 units; from 14
+				// on only the door is followed.
 				if (AttackCooldown > 0)
 				{
 					Runspeed = 0f;
@@ -658,7 +659,7 @@ using UnityEngine;
 				{
 					Runspeed = MaxRunspeed;
 				}
-				if (PlayerDistance >= 2.4f)
+				if (PlayerDistance >= 2.4f && PlayerDistance < 14)
 				{
 
 					if (PlayerPosition.x < transform.position.x)
@@ -734,13 +735,13 @@ using UnityEngine;
 		if (Facing == 1)
 		{
 			animState = AnimState.IdleLeft;
-			Flip = true;
+			Flip = false;
 		}
 		if (Facing == 0)
 		{
 
 		animState = AnimState.IdleLeft;
-		Flip = false;
+		Flip = true;
 		}
 	}
 

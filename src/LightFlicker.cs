@@ -52,9 +52,11 @@ public class LightFlicker : MonoBehaviour
 	
 	void Update() 
 	{
-		// Claire is used here without a null check, so a missing player throws before the check in
-		// the Sound branch.
-		Distance = Vector3.Distance(Claire.transform.position, transform.position);
+		// With no player the distance stays 0, so the light flickers as if she were near.
+		if (Claire != null)
+		{
+			Distance = Vector3.Distance(Claire.transform.position, transform.position);
+		}
 		
 		if (Sound)
 		{

@@ -135,7 +135,7 @@ public class PanicArea : MonoBehaviour {
 
 		if (PanicRating >= 9f)
 		{
-			FlickerChance = 0.3f + (10-PanicRating*0.2f);
+			FlickerChance = 0.3f + (10-PanicRating)*0.2f;
 			FlickerTimer = FlickerTimer - Time.deltaTime;
 
 			if (FlickerTimer <= 0f)

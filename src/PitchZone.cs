@@ -49,9 +49,12 @@ private float LastDistance;
 		Distance = Vector3.Distance( Claire.transform.position, transform.position);
 	
 	
-	// Once the player is within 3 units, CanDistance stays true; nothing here resets it.
-	if ( Distance <= 3 )
+	// Once the player is within 3 units, CanDistance stays true; nothing here resets it. The
+	// distance at that moment is where the zone starts.
+	if ( Distance <= 3 && !CanDistance ) {
 		CanDistance = true;
+		LastDistance = Distance;
+	}
 	
 	
 	if ( CanDistance ) {

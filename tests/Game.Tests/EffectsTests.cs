@@ -75,6 +75,8 @@ namespace Game.Tests
 			Engine.Run(0.4f, 0.1f);
 			Assert.Same(death[1], enemy.renderer.material.mainTexture);
 			Assert.True(enemy.stop);
+			Engine.Run(0.4f, 0.1f);
+			Assert.Same(death[1], enemy.renderer.material.mainTexture);
 			AssertNoExceptions();
 		}
 
@@ -513,6 +515,17 @@ namespace Game.Tests
 			Assert.Equal(4.01f, camera.intensity, 3);
 			Assert.Equal(1f, camera.chromaticAberration);
 			Assert.Equal(0.1f, noise.grainIntensityMax, 3);
+
+			// At the top of fear a blackout of at most 0.1 s comes, and the next only some seconds later.
+			GameObject black = player.GetComponent<PanicArea>().BlackScreen;
+			player.Panic = 0;
+			int dark = 0;
+			for (int i = 0; i < 60; i++)
+			{
+				Engine.Step(0.05f);
+				if (black.activeSelf) dark++;
+			}
+			Assert.InRange(dark, 1, 2);
 			AssertNoExceptions();
 		}
 

@@ -130,6 +130,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AnEnemyThatStopsWalkingKeepsFacingItsWay()
+		{
+			scene.NewGame(5);
+			Enemy e = Spawn(40);
+			e.NextPatrol = 2; e.PatrolTime = 0.5f; e.PatrolSpeed = -3;
+			Engine.Run(0.4f);
+			float walking = e.EnemyAnimation.transform.localScale.x;
+			Engine.Run(0.4f);
+			Assert.Equal(5, e.GetComponent<Anim>().AnimState);
+			Assert.Equal(walking, e.EnemyAnimation.transform.localScale.x);
+			AssertNoExceptions();
+		}
+
+		[Fact]
 		public void EnemyFollowsThroughTheLastDoorBreakingItOpen()
 		{
 			scene.NewGame(5);
@@ -436,6 +450,21 @@ namespace Game.Tests
 			Engine.Run(0.5f);
 			Assert.Equal(Enemy.State.Stunned, near.state);
 			Assert.NotEqual(Enemy.State.Stunned, far.state);
+			AssertNoExceptions();
+		}
+
+		[Fact]
+		public void DogRollsItsAttackChanceEveryFewSecondsNotEveryFewFrames()
+		{
+			scene.NewGame(5);
+			Dog dog = scene.Dog.GetComponent<Dog>();
+			scene.Dog.SetActive(true);
+			Spawn(40, Enemy.State.Still);
+			Engine.Step();
+			Assert.Equal(10f, dog.AttackChanceTimer);
+			// At full health the timer loses about a second per second.
+			Engine.Run(0.5f);
+			Assert.InRange(dog.AttackChanceTimer, 9.4f, 9.6f);
 			AssertNoExceptions();
 		}
 	}

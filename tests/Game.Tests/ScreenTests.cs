@@ -248,6 +248,9 @@ namespace Game.Tests
 			zone.transform.position = new Vector3(20, 0, 0);
 			zone.GetComponent<PitchZone>().MaxVolDistance = 10;
 			zone.GetComponent<PitchZone>().IncreaseRight = true;
+			AudioSource shrink = Source<PitchZone>("Shrink", 1f);
+			shrink.transform.position = new Vector3(20, 0, 0);
+			shrink.GetComponent<PitchZone>().MaxVolDistance = 10;
 			random.GetComponent<RandomPitch>().PitchMin = 1; random.GetComponent<RandomPitch>().PitchMax = 2;
 			var spawner = new GameObject("Spawner").AddComponent<RandomSound>();
 			GameObject[] sounds = { new GameObject("S1"), new GameObject("S2"), new GameObject("S3") };
@@ -266,7 +269,8 @@ namespace Game.Tests
 			Assert.Contains(spawner.ChosenSpawn, sounds);
 			Assert.NotNull(GameObject.Find(spawner.ChosenSpawn.name + "(Clone)"));
 
-			// The zone wakes within 3 units, then only lets the sound grow as Claire walks on.
+			// The zone wakes within 3 units, then only lets the sound grow as Claire walks on; the
+			// other way round it only lets it fade.
 			Assert.Equal(0f, zone.volume);
 			claire.transform.position = new Vector3(18, 0, 0);
 			Engine.Step();
@@ -279,6 +283,7 @@ namespace Game.Tests
 			Engine.Step();
 			Assert.Equal(0.5f * 0.4f * 0.5f, zone.volume, 3);
 			Assert.Equal(1f, zone.pitch, 3);
+			Assert.Equal(0.1f * 0.4f * 0.5f, shrink.volume, 3);
 
 			Engine.Run(4f, 0.5f);
 			Assert.Equal(0f, fade.volume, 3);
