@@ -82,6 +82,8 @@ public class DestroyableObject : MonoBehaviour {
 					if(GetComponent<AudioSource>()) {
 						GetComponent<AudioSource>().volume = 0.7f*PlayerPrefs.GetFloat("SFXVolume");
 					}
+				} else if(GetComponent<AudioSource>()) {
+					GetComponent<AudioSource>().volume = 0;
 				}
 				OldPosition = transform.position;
 				

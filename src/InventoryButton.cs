@@ -92,6 +92,7 @@ public class InventoryButton : MonoBehaviour {
 			Dragged = false;
 			Claire.GetComponent<MainCharacter>().Dragging = false;
 			Claire.GetComponent<MainCharacter>().InvButtons[Claire.GetComponent<MainCharacter>().DragItemSlot - 1].GetComponent<InventoryButton>().Dragged = false;
+			Claire.GetComponent<MainCharacter>().ItemDragged = false;
 			Claire.GetComponent<MainCharacter>().DragItemNumber = -1;
 			Claire.GetComponent<MainCharacter>().DragItemSlot = -1;
 		}
@@ -127,6 +128,7 @@ public class InventoryButton : MonoBehaviour {
 			Claire.GetComponent<MainCharacter>().ItemDragged = false;
 			Claire.GetComponent<MainCharacter>().InvButtons[Claire.GetComponent<MainCharacter>().DragItemSlot - 1].GetComponent<InventoryButton>().ItemNumber = -1;
 			Claire.GetComponent<MainCharacter>().InvButtons[Claire.GetComponent<MainCharacter>().DragItemSlot - 1].GetComponent<InventoryButton>().ItemCount = 0;
+			Claire.GetComponent<MainCharacter>().InvButtons[Claire.GetComponent<MainCharacter>().DragItemSlot - 1].GetComponent<InventoryButton>().Dragged = false;
 			Claire.GetComponent<MainCharacter>().DragItemNumber = -1;
 			Claire.GetComponent<MainCharacter>().DragItemSlot = -1;
 			Claire.GetComponent<MainCharacter>().Dragging = false;

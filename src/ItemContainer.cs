@@ -301,13 +301,13 @@ public class ItemContainer : MonoBehaviour
 		}
 		else if(Opened != null)
 		{
-			//If item is open, switch to Opened Material
+			//If item is open, switch to Closed Material
 			if(Open == true)
 			{
 				//Switches Material
-				if(Opened != null)
+				if(Closed != null)
 				{
-					renderer.material = Opened;
+					renderer.material = Closed;
 				}
 				
 				//Closes item
@@ -324,9 +324,9 @@ public class ItemContainer : MonoBehaviour
 			else if(Open == false)
 			{
 				//Switches Material
-				if(Closed != null)
+				if(Opened != null)
 				{
-					renderer.material = Closed;
+					renderer.material = Opened;
 				}
 				
 				//opens item
@@ -338,9 +338,12 @@ public class ItemContainer : MonoBehaviour
 					Item.SetActive(true);
 				}
 				
-				// Only the press that sets Open to true picks up, so every other press just hides
-				// the item.
-				GetItem ();
+				// Only the press that sets Open to true picks up, and only while the item is not yet
+				// taken, so every other press just hides or shows the item.
+				if((Note ? Claire.GetComponent<SaveData>().NoteStatus[ContainerID] : Claire.GetComponent<SaveData>().ItemStatus[ContainerID]) != 1)
+				{
+					GetItem ();
+				}
 			}
 		}		
 	}

@@ -703,7 +703,7 @@ EscapeScreen.SetActive(false);
 			
 			InGameMenus.SetActive(true);
 			
-			currentMenu = CurrentMenu.Map;
+			currentMenu = CurrentMenu.Notes;
 			
 			MenuOpen = true;
 			
@@ -952,7 +952,7 @@ EscapeScreen.SetActive(false);
 	Physics.IgnoreCollision(flare.collider, ClaireCollider.collider);
 	
 	
-	BaitPrefab.GetComponent<Bait>().Player = this.gameObject;
+	flare.GetComponent<Bait>().Player = this.gameObject;
 
 	
 	// Here facing left inverts the speed sign, the reverse of Throw.
@@ -2370,7 +2370,7 @@ EscapeScreen.SetActive(false);
 		if(currentState != CurrentState.Dead)
 		{
 		
-		if(BaitAmmo > 0 && ShootCooldown <= 0)
+		if(BaitAmmo > 0 && ShootCooldown <= 0 && CanMove && currentMenu == CurrentMenu.None)
 		{
 		if(Input.GetKeyDown(main.KeyThrow2) || Input.GetKeyDown(main.Controller_Throw2))
 		{
@@ -2416,8 +2416,8 @@ EscapeScreen.SetActive(false);
 	CheckPos();
 		
 	// Any frame with no horizontal change forces Idle, overriding states set earlier this frame
-	// such as Running or Pushing; a crawl at rest stays a crawl.
-	if(CurrentPos.x == LastPos.x && currentState != CurrentState.CrawlingIdle)
+	// such as Running or Pushing; a crawl at rest, a drag and death stay as they are.
+	if(CurrentPos.x == LastPos.x && currentState != CurrentState.CrawlingIdle && currentState != CurrentState.Dragged && currentState != CurrentState.Dead)
 	{
 			
 			currentState = CurrentState.Idle;

@@ -104,14 +104,13 @@ public class MainCollider : MonoBehaviour {
 			Claire.GetComponent<MainCharacter>().DownCollider = null;
 		}
 		
-		// A side reopens only if the object is more than 0.25 units that way. With the object at x
-		// 5.1 and Claire at 5.0, CanMoveRight stays false.
-		if(Other.gameObject.transform.position.x>Claire.transform.position.x+0.25f)
+		// A side reopens when the object is on that side, as OnCollisionEnter blocked it.
+		if(Other.gameObject.transform.position.x>Claire.transform.position.x)
 		{
 			Claire.GetComponent<MainCharacter>().CanMoveRight = true;
 		}
 		
-		if(Other.gameObject.transform.position.x<Claire.transform.position.x-0.25f)
+		if(Other.gameObject.transform.position.x<Claire.transform.position.x)
 		{
 			Claire.GetComponent<MainCharacter>().CanMoveLeft = true;
 		}

@@ -24,10 +24,10 @@ public class MainGUI : MonoBehaviour {
             }
 		}
 		
-		else
+		else if(!this.GetComponent<MainCharacter>().Dragging)
 		{
-			// Disables itself once CheckingKey is false, which also stops drawing the dragged
-			// item.
+			// Disables itself once CheckingKey is false and no item is dragged; MainCharacter
+			// enables it again when either is set.
 			this.enabled = false;
 		}
 	}

@@ -171,9 +171,9 @@ namespace Game.Tests
 			float x = p.transform.position.x;
 			Hold(KeyCode.D, 0.2f);
 			Assert.Equal(x + 1, p.transform.position.x, 1);
-			Press(KeyCode.Mouse2);
+			Hold(KeyCode.Mouse2, 1f / 60);
 			Assert.Equal(0, p.BaitAmmo);
-			Assert.NotNull(GameObject.Find("BaitPrefab(Clone)"));
+			Assert.Same(scene.Claire, GameObject.Find("BaitPrefab(Clone)").GetComponent<Bait>().Player);
 			Engine.Run(0.5f);
 			Hold(KeyCode.D, 0.2f);
 			Assert.Equal(x + 2, p.transform.position.x, 1);
@@ -204,6 +204,7 @@ namespace Game.Tests
 			Assert.Equal(2f, box.transform.position.x, 1);
 			Input.SetKey(KeyCode.E, false);
 			Engine.Step();
+			Assert.Equal(0f, box.audio.volume);
 			Assert.False(p.MovingObject);
 			Assert.True(p.CanMove);
 
@@ -281,6 +282,7 @@ namespace Game.Tests
 			Assert.True(p.Dragging);
 			Engine.Step();
 			Assert.Contains(GUI.Drawn, d => d.Value.name == "key" && d.Key.x == 270 && d.Key.y == 508 && d.Key.width == 160);
+			Assert.True(scene.Gui.enabled);
 			Slot(1).GetComponent<UIButtonColor>().Hover = false;
 			Slot(2).GetComponent<UIButtonColor>().Hover = true;
 			Engine.Step();
@@ -542,6 +544,37 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void PartingFromAnObjectJustBesideClaireReopensThatSide()
+		{
+			InGame();
+			var crate = Place<BoxCollider>(0.1f, 0, c => { });
+			p.ClaireCollider.SendMessage("OnCollisionEnter", new Collision(crate));
+			Assert.False(p.CanMoveRight);
+			p.ClaireCollider.SendMessage("OnCollisionExit", new Collision(crate));
+			Hold(KeyCode.D, 0.2f);
+			Assert.Equal(1f, p.transform.position.x, 1);
+			AssertNoExceptions();
+		}
+
+		[Fact]
+		public void AContainerShowsItsStateAndGivesItsItemOnce()
+		{
+			InGame();
+			ItemContainer box = Item(1, ItemContainer.ItemType.GreenTea, 5);
+			box.Opened = new Material(); box.Closed = new Material(); box.Item = new GameObject("Tea");
+			Engine.Step();
+			Assert.Same(box.Closed, box.renderer.sharedMaterial);
+			Press(KeyCode.E);
+			Assert.Same(box.Opened, box.renderer.sharedMaterial);
+			Assert.Equal(6, p.InvID[0]);
+			Press(KeyCode.E);
+			Assert.Same(box.Closed, box.renderer.sharedMaterial);
+			Press(KeyCode.E);
+			Assert.Equal(-1, p.InvID[1]);
+			AssertNoExceptions();
+		}
+
+		[Fact]
 		public void AFullInventoryLeavesTheItem()
 		{
 			InGame();
@@ -623,6 +656,18 @@ namespace Game.Tests
 
 			p.UpdateInventory();
 			Assert.Equal(new[] { 18, 9, -1, -1, -1, 3 }, scene.InvButtons.Take(6).Select(b => b.GetComponent<InventoryButton>().ItemNumber));
+			AssertNoExceptions();
+		}
+
+		[Fact]
+		public void ADragThatHoldsClaireStillKeepsHerDraggedAndSpaceStillCounts()
+		{
+			InGame();
+			p.currentState = MainCharacter.CurrentState.Dragged;
+			Engine.Step();
+			Press(KeyCode.Space);
+			Assert.Equal(MainCharacter.CurrentState.Dragged, p.currentState);
+			Assert.Same(anim.crawl_F1[1], p.OtherClaire.renderer.material.mainTexture);
 			AssertNoExceptions();
 		}
 
