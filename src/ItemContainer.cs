@@ -171,8 +171,8 @@ public class ItemContainer : MonoBehaviour
 		if (Note == true)
 		{
 			ItemText.text = "克莱尔：我发现了一张纸条。 ";
-			GameObject NoteAmount =  GameObject.Instantiate(Claire.GetComponent<MainCharacter>().ItemNote, Claire.transform.position, Claire.transform.rotation) as GameObject;
-			NoteAmount.transform.parent = Claire.transform;
+			GameObject NoteNotice =  GameObject.Instantiate(Claire.GetComponent<MainCharacter>().ItemNote, Claire.transform.position, Claire.transform.rotation) as GameObject;
+			NoteNotice.transform.parent = Claire.transform;
 			// NoteID must be set before LoadNote is called.
 			Claire.GetComponent<Notes>().NoteID = ContainerID;
 			Claire.GetComponent<Notes>().LoadNote();
