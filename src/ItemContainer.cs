@@ -35,7 +35,7 @@ public class ItemContainer : MonoBehaviour
 	public GameObject EnableObject;
 	
 	//Temporary Values
-	private int tempInt;
+	private int slotIndex;
 	
 	//Item types
 	public enum ItemType
@@ -276,15 +276,15 @@ public class ItemContainer : MonoBehaviour
 		// example, InvID {3,-1,-1} gives FreeSlot 1.
 		SlotFound = false;
 		FreeSlot = -1;
-		tempInt = -1;
+		slotIndex = -1;
 		
 		foreach (int InvID in Claire.GetComponent<MainCharacter>().InvID)
 		{
-			tempInt++;
+			slotIndex++;
 
 			if (InvID == -1 && SlotFound == false)
 			{
-				FreeSlot = tempInt;
+				FreeSlot = slotIndex;
 				SlotFound = true;
 			}	
 		}
