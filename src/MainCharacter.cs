@@ -946,21 +946,21 @@ EscapeScreen.SetActive(false);
 	
 	void ThrowBait(){
 	
-	GameObject flare = Instantiate(BaitPrefab, transform.position, ShootRotation) as GameObject;
+	GameObject bait = Instantiate(BaitPrefab, transform.position, ShootRotation) as GameObject;
 	
 	
-	Physics.IgnoreCollision(flare.collider, ClaireCollider.collider);
+	Physics.IgnoreCollision(bait.collider, ClaireCollider.collider);
 	
 	
-	flare.GetComponent<Bait>().Player = this.gameObject;
+	bait.GetComponent<Bait>().Player = this.gameObject;
 
 	
 	// Here facing left inverts the speed sign, the reverse of Throw.
 	if(WalkDir == 1)
 	{
 		GetComponent<ClaireAnim>().AnimState = 6;
-		flare.GetComponent<FlareObject>().Speed = -flare.GetComponent<FlareObject>().Speed;
-		flare.GetComponent<FlareObject>().MoveStart = -flare.GetComponent<FlareObject>().MoveStart;
+		bait.GetComponent<FlareObject>().Speed = -bait.GetComponent<FlareObject>().Speed;
+		bait.GetComponent<FlareObject>().MoveStart = -bait.GetComponent<FlareObject>().MoveStart;
 	}
 	
 	if(WalkDir == 2)
@@ -1018,17 +1018,17 @@ EscapeScreen.SetActive(false);
 	
 	 void Throw2(){
 	
-	GameObject flare = Instantiate(Flashbang, transform.position, ShootRotation) as GameObject;
+	GameObject flashbang = Instantiate(Flashbang, transform.position, ShootRotation) as GameObject;
 	
 	
-	Physics.IgnoreCollision(flare.collider, this.collider);
+	Physics.IgnoreCollision(flashbang.collider, this.collider);
 	
 	
 	if(WalkDir == 1)
 	{
 		GetComponent<ClaireAnim>().AnimState = 6;
-		flare.GetComponent<FlareObject>().Speed = -flare.GetComponent<FlareObject>().Speed;
-		flare.GetComponent<FlareObject>().MoveStart = -flare.GetComponent<FlareObject>().MoveStart;
+		flashbang.GetComponent<FlareObject>().Speed = -flashbang.GetComponent<FlareObject>().Speed;
+		flashbang.GetComponent<FlareObject>().MoveStart = -flashbang.GetComponent<FlareObject>().MoveStart;
 	}
 	
 	if(WalkDir == 2)
