@@ -69,7 +69,7 @@ HUDPosition = new Vector3( this.transform.position.x, 4, 5);
 				
 				if ( OpenSound != null )
 						{
-            				GameObject gameObject = Instantiate( OpenSound, transform.position, transform.rotation ) as GameObject;
+            				GameObject sound = Instantiate( OpenSound, transform.position, transform.rotation ) as GameObject;
 						}
 						
 						
