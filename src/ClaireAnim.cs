@@ -680,7 +680,7 @@ public class ClaireAnim : MonoBehaviour {
 		// Run again so the FPS and frameMax changes made in this Update are used on the next
 		// frame.
 		CheckAnim();
-		// Integer division if Panic is an int: Panic 0 to 1 gives 0, Panic 2 to 4 gives 1.
+		// Float division: Panic 0 gives 1/3, Panic 10 gives 11/3.
 		PanicRating = (GetComponent<MainCharacter>().Panic + 1) / 3;
 		// Clamped to 0 to 10 so idle thresholds stay reachable.
 		IdleTimer = Mathf.Clamp((IdleTimer - Time.deltaTime),0,10);
