@@ -35,7 +35,7 @@ public class ItemContainer : MonoBehaviour
 	public GameObject EnableObject;
 	
 	//Temporary Values
-	private int tempInt;
+	private int slotIndex;
 	
 	//Item types
 	public enum ItemType
@@ -171,8 +171,8 @@ public class ItemContainer : MonoBehaviour
 		if (Note == true)
 		{
 			ItemText.text = "克莱尔：我发现了一张纸条。 ";
-			GameObject NoteAmount =  GameObject.Instantiate(Claire.GetComponent<MainCharacter>().ItemNote, Claire.transform.position, Claire.transform.rotation) as GameObject;
-			NoteAmount.transform.parent = Claire.transform;
+			GameObject NoteNotice =  GameObject.Instantiate(Claire.GetComponent<MainCharacter>().ItemNote, Claire.transform.position, Claire.transform.rotation) as GameObject;
+			NoteNotice.transform.parent = Claire.transform;
 			// NoteID must be set before LoadNote is called.
 			Claire.GetComponent<Notes>().NoteID = ContainerID;
 			Claire.GetComponent<Notes>().LoadNote();
@@ -276,15 +276,15 @@ public class ItemContainer : MonoBehaviour
 		// example, InvID {3,-1,-1} gives FreeSlot 1.
 		SlotFound = false;
 		FreeSlot = -1;
-		tempInt = -1;
+		slotIndex = -1;
 		
 		foreach (int InvID in Claire.GetComponent<MainCharacter>().InvID)
 		{
-			tempInt++;
+			slotIndex++;
 
 			if (InvID == -1 && SlotFound == false)
 			{
-				FreeSlot = tempInt;
+				FreeSlot = slotIndex;
 				SlotFound = true;
 			}	
 		}
