@@ -60,7 +60,7 @@ public class ObjectTrigger : MonoBehaviour {
             // Sound instance if none previous
             if (SoundObject != null && !SoundPlayed)
 			{
-            	GameObject gameObject = Instantiate( SoundObject, transform.position, transform.rotation ) as GameObject;
+            	GameObject sound = Instantiate( SoundObject, transform.position, transform.rotation ) as GameObject;
 
 				// The sound spawns only once, but ObjectOn is switched on again on every entry.
 				SoundPlayed = true;
