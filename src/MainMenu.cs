@@ -559,17 +559,17 @@ public class MainMenu : MonoBehaviour {
 	
 	public void ClickOn()
 	{
-		GameObject ItemObject = (GameObject)Instantiate(SFXOn, audioListener.position, audioListener.rotation);
+		GameObject clickSound = (GameObject)Instantiate(SFXOn, audioListener.position, audioListener.rotation);
 		// Click loudness uses the stored SFXVolume preference, not the SFXVolume field, so it
 		// changes only once that preference is written.
-		ItemObject.GetComponent<AudioSource>().volume *= PlayerPrefs.GetFloat("SFXVolume");
+		clickSound.GetComponent<AudioSource>().volume *= PlayerPrefs.GetFloat("SFXVolume");
 		
 	}
 	
 	public void ClickOff()
 	{
-		GameObject ItemObject = (GameObject)Instantiate(SFXOff, audioListener.position, audioListener.rotation);
-		ItemObject.GetComponent<AudioSource>().volume *= PlayerPrefs.GetFloat("SFXVolume");
+		GameObject clickSound = (GameObject)Instantiate(SFXOff, audioListener.position, audioListener.rotation);
+		clickSound.GetComponent<AudioSource>().volume *= PlayerPrefs.GetFloat("SFXVolume");
 		
 	}
 	
