@@ -57,7 +57,7 @@ public class Map : MonoBehaviour {
 	
 	public int ChangeMap;
 	
-	int num;
+	int index;
 	
 	void Awake(){
 		
@@ -112,55 +112,55 @@ public class Map : MonoBehaviour {
 	
 	public void SaveMaps(){
 	
-		num = 0;
+		index = 0;
 		foreach (int MapValue in MapObjectsUnlocks){
-			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "MapUnlock1" + num, MapValue);
-			num++;
-		}num= 0;
+			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "MapUnlock1" + index, MapValue);
+			index++;
+		}index= 0;
 		foreach (int MapValue in MapObjectsUnlocks2){
-			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "MapUnlock2" + num, MapValue);
-			num++;
-		}num= 0;
+			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "MapUnlock2" + index, MapValue);
+			index++;
+		}index= 0;
 		foreach (int MapValue in MapObjectsUnlocks3){
-			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "MapUnlock3" + num, MapValue);
-			num++;
-		}num= 0;
+			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "MapUnlock3" + index, MapValue);
+			index++;
+		}index= 0;
 		foreach (int MapValue in MapObjectsUnlocks4){
-			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "MapUnlock4" + num, MapValue);
-			num++;
-		}num= 0;
+			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "MapUnlock4" + index, MapValue);
+			index++;
+		}index= 0;
 		foreach (int MapValue in MapObjectsUnlocks5){
-			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "MapUnlock5" + num, MapValue);
-			num++;
-		}num= 0;
+			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "MapUnlock5" + index, MapValue);
+			index++;
+		}index= 0;
 		foreach (int MapValue in MapObjectsUnlocks6){
-			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "MapUnlock6" + num, MapValue);
-			num++;
-		}num= 0;
+			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "MapUnlock6" + index, MapValue);
+			index++;
+		}index= 0;
 		foreach (int MapValue in MapObjectsUnlocks7){
-			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "MapUnlock7" + num, MapValue);
-			num++;
-		}num= 0;
+			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "MapUnlock7" + index, MapValue);
+			index++;
+		}index= 0;
 		foreach (int MapValue in MapObjectsUnlocks8){
-			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "MapUnlock8" + num, MapValue);
-			num++;
-		}num= 0;
+			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "MapUnlock8" + index, MapValue);
+			index++;
+		}index= 0;
 		foreach (int MapValue in MapObjectsUnlocks9){
-			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "MapUnlock9" + num, MapValue);
-			num++;
-		}num= 0;
+			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "MapUnlock9" + index, MapValue);
+			index++;
+		}index= 0;
 		
 		foreach (int MapValue in HospitalInt){
-			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "HospitalInt" + num, MapValue);
-			num++;
-		}num= 0;
+			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "HospitalInt" + index, MapValue);
+			index++;
+		}index= 0;
 		foreach (int MapValue in SchoolInt){
-			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "SchoolInt" + num, MapValue);
-			num++;
-		}num= 0;
+			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "SchoolInt" + index, MapValue);
+			index++;
+		}index= 0;
 		foreach (int MapValue in ApartmentInt){
-			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "ApartmentInt" + num, MapValue);
-			num++;
+			PlayerPrefs.SetInt( GetComponent<SaveData>().PlayerNumber + "ApartmentInt" + index, MapValue);
+			index++;
 		}
 		
 		
@@ -169,65 +169,65 @@ public class Map : MonoBehaviour {
 	public void LoadMapFromSave(){
 		
 		
-		num = 0;
+		index = 0;
 		foreach (int MapValue in MapObjectsUnlocks){
-			MapObjectsUnlocks[num] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "MapUnlock1" + num);
-			num++;
+			MapObjectsUnlocks[index] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "MapUnlock1" + index);
+			index++;
 		}
-		num = 0;
+		index = 0;
 		foreach (int MapValue in MapObjectsUnlocks2){
-			MapObjectsUnlocks2[num] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "MapUnlock2" + num);
-			num++;
+			MapObjectsUnlocks2[index] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "MapUnlock2" + index);
+			index++;
 		}
-		num = 0;
+		index = 0;
 		foreach (int MapValue in MapObjectsUnlocks3){
-			MapObjectsUnlocks3[num] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "MapUnlock3" + num);
-			num++;
+			MapObjectsUnlocks3[index] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "MapUnlock3" + index);
+			index++;
 		}
-		num = 0;
+		index = 0;
 		foreach (int MapValue in MapObjectsUnlocks4){
-			MapObjectsUnlocks4[num] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "MapUnlock4" + num);
-			num++;
+			MapObjectsUnlocks4[index] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "MapUnlock4" + index);
+			index++;
 		}
-		num = 0;
+		index = 0;
 		foreach (int MapValue in MapObjectsUnlocks5){
-			MapObjectsUnlocks5[num] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "MapUnlock5" + num);
-			num++;
-		}num = 0;
+			MapObjectsUnlocks5[index] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "MapUnlock5" + index);
+			index++;
+		}index = 0;
 		foreach (int MapValue in MapObjectsUnlocks6){
-			MapObjectsUnlocks6[num] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "MapUnlock6" + num);
-			num++;
+			MapObjectsUnlocks6[index] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "MapUnlock6" + index);
+			index++;
 		}
-		num = 0;
+		index = 0;
 		foreach (int MapValue in MapObjectsUnlocks7){
-			MapObjectsUnlocks7[num] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "MapUnlock7" + num);
-			num++;
+			MapObjectsUnlocks7[index] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "MapUnlock7" + index);
+			index++;
 		}
-		num = 0;
+		index = 0;
 		foreach (int MapValue in MapObjectsUnlocks8){
-			MapObjectsUnlocks8[num] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "MapUnlock8" + num);
-			num++;
+			MapObjectsUnlocks8[index] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "MapUnlock8" + index);
+			index++;
 		}
-		num = 0;
+		index = 0;
 		foreach (int MapValue in MapObjectsUnlocks9){
-			MapObjectsUnlocks9[num] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "MapUnlock9" + num);
-			num++;
+			MapObjectsUnlocks9[index] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "MapUnlock9" + index);
+			index++;
 		}
-		num = 0;
+		index = 0;
 		
 		foreach (int MapValue in HospitalInt){
-			HospitalInt[num] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "HospitalInt" + num);
-			num++;
+			HospitalInt[index] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "HospitalInt" + index);
+			index++;
 		}
-		num = 0;
+		index = 0;
 		foreach (int MapValue in SchoolInt){
-			SchoolInt[num] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "SchoolInt" + num);
-			num++;
+			SchoolInt[index] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "SchoolInt" + index);
+			index++;
 		}
-		num = 0;
+		index = 0;
 		foreach (int MapValue in ApartmentInt){
-			ApartmentInt[num] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "ApartmentInt" + num);
-			num++;
+			ApartmentInt[index] = PlayerPrefs.GetInt(GetComponent<SaveData>().PlayerNumber + "ApartmentInt" + index);
+			index++;
 		}
 		LoadMaps();
 			
@@ -235,99 +235,99 @@ public class Map : MonoBehaviour {
 	
 	public void LoadMaps(){
 		
-		num = 0;
+		index = 0;
 		foreach (int MapValue in HospitalInt){
 			if (MapValue == 1){
-				Hospital[num].SetActive(true);
+				Hospital[index].SetActive(true);
 			}
-			num++;
+			index++;
 		}
-		num = 0;
+		index = 0;
 		foreach (int MapValue in SchoolInt){
 			if (MapValue == 1){
-				School[num].SetActive(true);
+				School[index].SetActive(true);
 			}
-			num++;
+			index++;
 		}
-		num = 0;
+		index = 0;
 		foreach (int MapValue in ApartmentInt){
 			if (MapValue == 1){
-				Apartment[num].SetActive(true);
+				Apartment[index].SetActive(true);
 			}
-			num++;
+			index++;
 		}
-		num = 0;
+		index = 0;
 		foreach (int MapValue in MapObjectsUnlocks){
 			if (MapValue == 1){
 				
-				MapObjects[num].SetActive(true);
-				MapObjects[num].renderer.material.SetColor("_TintColor", new Color(0, 1, 0, 0.7f));
+				MapObjects[index].SetActive(true);
+				MapObjects[index].renderer.material.SetColor("_TintColor", new Color(0, 1, 0, 0.7f));
 			}
-			num ++;
-		}num=0;
+			index ++;
+		}index=0;
 		foreach (int MapValue in MapObjectsUnlocks2){
 			if (MapValue == 1){
 				
-				MapObjects2[num].SetActive(true);
-				MapObjects2[num].renderer.material.SetColor("_TintColor", new Color(0, 1, 0, 0.7f));
+				MapObjects2[index].SetActive(true);
+				MapObjects2[index].renderer.material.SetColor("_TintColor", new Color(0, 1, 0, 0.7f));
 			}
-			num ++;
-		}num=0;
+			index ++;
+		}index=0;
 		foreach (int MapValue in MapObjectsUnlocks3){
 			if (MapValue == 1){
 				
-				MapObjects3[num].SetActive(true);
-				MapObjects3[num].renderer.material.SetColor("_TintColor", new Color(0, 1, 0, 0.7f));
+				MapObjects3[index].SetActive(true);
+				MapObjects3[index].renderer.material.SetColor("_TintColor", new Color(0, 1, 0, 0.7f));
 			}
-			num ++;
-		}num=0;
+			index ++;
+		}index=0;
 		foreach (int MapValue in MapObjectsUnlocks4){
 			if (MapValue == 1){
 				
-				MapObjects4[num].SetActive(true);
-				MapObjects4[num].renderer.material.SetColor("_TintColor", new Color(0, 1, 0, 0.7f));
+				MapObjects4[index].SetActive(true);
+				MapObjects4[index].renderer.material.SetColor("_TintColor", new Color(0, 1, 0, 0.7f));
 			}
-			num ++;
-		}num=0;
+			index ++;
+		}index=0;
 		foreach (int MapValue in MapObjectsUnlocks5){
 			if (MapValue == 1){
 				
-				MapObjects5[num].SetActive(true);
-				MapObjects5[num].renderer.material.SetColor("_TintColor", new Color(0, 1, 0, 0.7f));
+				MapObjects5[index].SetActive(true);
+				MapObjects5[index].renderer.material.SetColor("_TintColor", new Color(0, 1, 0, 0.7f));
 			}
-			num ++;
-		}num=0;
+			index ++;
+		}index=0;
 		foreach (int MapValue in MapObjectsUnlocks6){
 			if (MapValue == 1){
 				
-				MapObjects6[num].SetActive(true);
-				MapObjects6[num].renderer.material.SetColor("_TintColor", new Color(0, 1, 0, 0.7f));
+				MapObjects6[index].SetActive(true);
+				MapObjects6[index].renderer.material.SetColor("_TintColor", new Color(0, 1, 0, 0.7f));
 			}
-			num ++;
-		}num=0;
+			index ++;
+		}index=0;
 		foreach (int MapValue in MapObjectsUnlocks7){
 			if (MapValue == 1){
 				
-				MapObjects7[num].SetActive(true);
-				MapObjects7[num].renderer.material.SetColor("_TintColor", new Color(0, 1, 0, 0.7f));
+				MapObjects7[index].SetActive(true);
+				MapObjects7[index].renderer.material.SetColor("_TintColor", new Color(0, 1, 0, 0.7f));
 			}
-			num ++;
-		}num=0;
+			index ++;
+		}index=0;
 		foreach (int MapValue in MapObjectsUnlocks8){
 			if (MapValue == 1){
 				
-				MapObjects8[num].SetActive(true);
-				MapObjects8[num].renderer.material.SetColor("_TintColor", new Color(0, 1, 0, 0.7f));
+				MapObjects8[index].SetActive(true);
+				MapObjects8[index].renderer.material.SetColor("_TintColor", new Color(0, 1, 0, 0.7f));
 			}
-			num ++;
-		}num=0;
+			index ++;
+		}index=0;
 		foreach (int MapValue in MapObjectsUnlocks9){
 			if (MapValue == 1){
 				
-				MapObjects9[num].SetActive(true);
-				MapObjects9[num].renderer.material.SetColor("_TintColor", new Color(0, 1, 0, 0.7f));
+				MapObjects9[index].SetActive(true);
+				MapObjects9[index].renderer.material.SetColor("_TintColor", new Color(0, 1, 0, 0.7f));
 			}
-			num ++;
+			index ++;
 		}
 	}
 	
