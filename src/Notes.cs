@@ -34,7 +34,7 @@ public class Notes : MonoBehaviour {
 	public GUIStyle ClaireStyle;
 	int note;
 
-	int note2;
+	int listIndex;
 
 	/// <summary>
 	/// Scroll offset into NotesList. Slot 7 reads NotesList[7 + MenuInt], so with n found notes it
@@ -60,14 +60,14 @@ public class Notes : MonoBehaviour {
 		// This starts at -1 because it is incremented before use, which makes it equal to the
 		// current flag's index.
 		note = -1;
-		note2 = 0;
+		listIndex = 0;
 
 		foreach(int i in NotesUnlocked){
 		note++;
 			if(i == 1){
 				notesUnlocked++;
-				NotesList[note2] = note;
-				note2++;
+				NotesList[listIndex] = note;
+				listIndex++;
 			}
 		}
 		if(notesUnlocked > 8){
